@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using ClassLibrary;
-using TeltaTec.Models;
 using Windows.ApplicationModel.Core;
 using Windows.UI.Core;
 using System.ComponentModel;
