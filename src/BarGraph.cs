@@ -204,182 +204,182 @@ namespace TeltaTec
         private double con1;
         public double Con1 { get { return con1; } set { con1 = value; NotifyPropertyChanged("Con1"); } }
         public string ConName1 => DateTime.Now.AddHours(-1).ToString();
-        public string Con1Col => AssignColour(Con1);
+        public string Con1Col => AssignColour(Con1, DashboardViewModel.ConDayAve);
 
         private double con2;
         public double Con2 { get { return con2; } set { con2 = value; NotifyPropertyChanged("Con2"); } }
         public string ConName2 => DateTime.Now.AddHours(-2).ToString();
-        public string Con2Col => AssignColour(Con2);
+        public string Con2Col => AssignColour(Con2, DashboardViewModel.ConDayAve);
 
         private double con3;
         public double Con3 { get { return con3; } set { con3 = value; NotifyPropertyChanged("Con3"); } }
         public string ConName3 => DateTime.Now.AddHours(-3).ToString();
-        public string Con3Col => AssignColour(Con3);
+        public string Con3Col => AssignColour(Con3, DashboardViewModel.ConDayAve);
 
         private double con4;
         public double Con4 { get { return con4; } set { con4 = value; NotifyPropertyChanged("Con4"); } }
         public string ConName4 => DateTime.Now.AddHours(-4).ToString();
-        public string Con4Col => AssignColour(Con4);
+        public string Con4Col => AssignColour(Con4, DashboardViewModel.ConDayAve);
 
         private double con5;
         public double Con5 { get { return con5; } set { con5 = value; NotifyPropertyChanged("Con5"); } }
         public string ConName5 => DateTime.Now.AddHours(-5).ToString();
-        public string Con5Col => AssignColour(Con5);
+        public string Con5Col => AssignColour(Con5, DashboardViewModel.ConDayAve);
 
         private double con6;
         public double Con6 { get { return con6; } set { con6 = value; NotifyPropertyChanged("Con6"); } }
         public string ConName6 => DateTime.Now.AddHours(-6).ToString();
-        public string Con6Col => AssignColour(Con6);
+        public string Con6Col => AssignColour(Con6, DashboardViewModel.ConDayAve);
 
         private double con7;
         public double Con7 { get { return con7; } set { con7 = value; NotifyPropertyChanged("Con7"); } }
         public string ConName7 => DateTime.Now.AddHours(-7).ToString();
-        public string Con7Col => AssignColour(Con7);
+        public string Con7Col => AssignColour(Con7, DashboardViewModel.ConDayAve);
 
         private double con8;
         public double Con8 { get { return con8; } set { con8 = value; NotifyPropertyChanged("Con8"); } }
         public string ConName8 => DateTime.Now.AddHours(-8).ToString();
-        public string Con8Col => AssignColour(Con8);
+        public string Con8Col => AssignColour(Con8, DashboardViewModel.ConDayAve);
 
         private double con9;
         public double Con9 { get { return con9; } set { con9 = value; NotifyPropertyChanged("Con9"); } }
         public string ConName9 => DateTime.Now.AddHours(-9).ToString();
-        public string Con9Col => AssignColour(Con9);
+        public string Con9Col => AssignColour(Con9, DashboardViewModel.ConDayAve);
 
         private double con10;
         public double Con10 { get { return con10; } set { con10 = value; NotifyPropertyChanged("Con10"); } }
         public string ConName10 => DateTime.Now.AddHours(-10).ToString();
-        public string Con10Col => AssignColour(Con10);
+        public string Con10Col => AssignColour(Con10, DashboardViewModel.ConDayAve);
 
         private double con11;
         public double Con11 { get { return con11; } set { con11 = value; NotifyPropertyChanged("Con11"); } }
         public string ConName11 => DateTime.Now.AddHours(-11).ToString();
-        public string Con11Col => AssignColour(Con11);
+        public string Con11Col => AssignColour(Con11, DashboardViewModel.ConDayAve);
 
         private double con12;
         public double Con12 { get { return con12; } set { con12 = value; NotifyPropertyChanged("Con12"); } }
         public string ConName12 => DateTime.Now.AddHours(-12).ToString();
-        public string Con12Col => AssignColour(Con12);
+        public string Con12Col => AssignColour(Con12, DashboardViewModel.ConDayAve);
 
         private double con13;
         public double Con13 { get { return con13; } set { con13 = value; NotifyPropertyChanged("Con13"); } }
         public string ConName13 => DateTime.Now.AddHours(-13).ToString();
-        public string Con13Col => AssignColour(Con13);
+        public string Con13Col => AssignColour(Con13, DashboardViewModel.ConDayAve);
 
         private double con14;
         public double Con14 { get { return con14; } set { con14 = value; NotifyPropertyChanged("Con14"); } }
         public string ConName14 => DateTime.Now.AddHours(-14).ToString();
-        public string Con14Col => AssignColour(Con14);
+        public string Con14Col => AssignColour(Con14, DashboardViewModel.ConDayAve);
 
         private double con15;
         public double Con15 { get { return con15; } set { con15 = value; NotifyPropertyChanged("Con15"); } }
         public string ConName15 => DateTime.Now.AddHours(-15).ToString();
-        public string Con15Col => AssignColour(Con15);
+        public string Con15Col => AssignColour(Con15, DashboardViewModel.ConDayAve);
 
         private double con16;
         public double Con16 { get { return con16; } set { con16 = value; NotifyPropertyChanged("Con16"); } }
         public string ConName16 => DateTime.Now.AddHours(-16).ToString();
-        public string Con16Col => AssignColour(Con16);
+        public string Con16Col => AssignColour(Con16, DashboardViewModel.ConDayAve);
 
         private double con17;
         public double Con17 { get { return con17; } set { con17 = value; NotifyPropertyChanged("Con17"); } }
         public string ConName17 => DateTime.Now.AddHours(-17).ToString();
-        public string Con17Col => AssignColour(Con17);
+        public string Con17Col => AssignColour(Con17, DashboardViewModel.ConDayAve);
 
         private double con18;
         public double Con18 { get { return con18; } set { con18 = value; NotifyPropertyChanged("Con18"); } }
         public string ConName18 => DateTime.Now.AddHours(-18).ToString();
-        public string Con18Col => AssignColour(Con18);
+        public string Con18Col => AssignColour(Con18, DashboardViewModel.ConDayAve);
 
         private double con19;
         public double Con19 { get { return con19; } set { con19 = value; NotifyPropertyChanged("Con19"); } }
         public string ConName19 => DateTime.Now.AddHours(-19).ToString();
-        public string Con19Col => AssignColour(Con19);
+        public string Con19Col => AssignColour(Con19, DashboardViewModel.ConDayAve);
 
         private double con20;
         public double Con20 { get { return con20; } set { con20 = value; NotifyPropertyChanged("Con20"); } }
         public string ConName20 => DateTime.Now.AddHours(-20).ToString();
-        public string Con20Col => AssignColour(Con20);
+        public string Con20Col => AssignColour(Con20, DashboardViewModel.ConDayAve);
 
         private double con21;
         public double Con21 { get { return con21; } set { con21 = value; NotifyPropertyChanged("Con21"); } }
         public string ConName21 => DateTime.Now.AddHours(-21).ToString();
-        public string Con21Col => AssignColour(Con21);
+        public string Con21Col => AssignColour(Con21, DashboardViewModel.ConDayAve);
 
         private double con22;
         public double Con22 { get { return con22; } set { con22 = value; NotifyPropertyChanged("Con22"); } }
         public string ConName22 => DateTime.Now.AddHours(-22).ToString();
-        public string Con22Col => AssignColour(Con22);
+        public string Con22Col => AssignColour(Con22, DashboardViewModel.ConDayAve);
 
         private double con23;
         public double Con23 { get { return con23; } set { con23 = value; NotifyPropertyChanged("Con23"); } }
         public string ConName23 => DateTime.Now.AddHours(-23).ToString();
-        public string Con23Col => AssignColour(Con23);
+        public string Con23Col => AssignColour(Con23, DashboardViewModel.ConDayAve);
 
         private double con24;
         public double Con24 { get { return con24; } set { con24 = value; NotifyPropertyChanged("Con24"); } }
         public string ConName24 => DateTime.Now.AddHours(-24).ToString();
-        public string Con24Col => AssignColour(Con24);
+        public string Con24Col => AssignColour(Con24, DashboardViewModel.ConDayAve);
 
         private double con25;
         public double Con25 { get { return con25; } set { con25 = value; NotifyPropertyChanged("Con25"); } }
         public string ConName25 => DateTime.Now.AddHours(-25).ToString();
-        public string Con25Col => AssignColour(Con25);
+        public string Con25Col => AssignColour(Con25, DashboardViewModel.ConDayAve);
 
         private double con26;
         public double Con26 { get { return con26; } set { con26 = value; NotifyPropertyChanged("Con26"); } }
         public string ConName26 => DateTime.Now.AddHours(-26).ToString();
-        public string Con26Col => AssignColour(Con26);
+        public string Con26Col => AssignColour(Con26, DashboardViewModel.ConDayAve);
 
         private double con27;
         public double Con27 { get { return con27; } set { con27 = value; NotifyPropertyChanged("Con27"); } }
         public string ConName27 => DateTime.Now.AddHours(-27).ToString();
-        public string Con27Col => AssignColour(Con27);
+        public string Con27Col => AssignColour(Con27, DashboardViewModel.ConDayAve);
 
         private double con28;
         public double Con28 { get { return con28; } set { con28 = value; NotifyPropertyChanged("Con28"); } }
         public string ConName28 => DateTime.Now.AddHours(-28).ToString();
-        public string Con28Col => AssignColour(Con28);
+        public string Con28Col => AssignColour(Con28, DashboardViewModel.ConDayAve);
 
         private double con29;
         public double Con29 { get { return con29; } set { con29 = value; NotifyPropertyChanged("Con29"); } }
         public string ConName29 => DateTime.Now.AddHours(-29).ToString();
-        public string Con29Col => AssignColour(Con29);
+        public string Con29Col => AssignColour(Con29, DashboardViewModel.ConDayAve);
 
         private double con30;
         public double Con30 { get { return con30; } set { con30 = value; NotifyPropertyChanged("Con30"); } }
         public string ConName30 => DateTime.Now.AddHours(-30).ToString();
-        public string Con30Col => AssignColour(Con30);
+        public string Con30Col => AssignColour(Con30, DashboardViewModel.ConDayAve);
 
         private double con31;
         public double Con31 { get { return con31; } set { con31 = value; NotifyPropertyChanged("Con31"); } }
         public string ConName31 => DateTime.Now.AddHours(-31).ToString();
-        public string Con31Col => AssignColour(Con31);
+        public string Con31Col => AssignColour(Con31, DashboardViewModel.ConDayAve);
 
         private double con32;
         public double Con32 { get { return con32; } set { con32 = value; NotifyPropertyChanged("Con32"); } }
         public string ConName32 => DateTime.Now.AddHours(-32).ToString();
-        public string Con32Col => AssignColour(Con32);
+        public string Con32Col => AssignColour(Con32, DashboardViewModel.ConDayAve);
 
         private double con33;
         public double Con33 { get { return con33; } set { con33 = value; NotifyPropertyChanged("Con33"); } }
         public string ConName33 => DateTime.Now.AddHours(-33).ToString();
-        public string Con33Col => AssignColour(Con33);
+        public string Con33Col => AssignColour(Con33, DashboardViewModel.ConDayAve);
 
         private double con34;
         public double Con34 { get { return con34; } set { con34 = value; NotifyPropertyChanged("Con34"); } }
         public string ConName34 => DateTime.Now.AddHours(-34).ToString();
-        public string Con34Col => AssignColour(Con34);
+        public string Con34Col => AssignColour(Con34, DashboardViewModel.ConDayAve);
 
         private double con35;
         public double Con35 { get { return con35; } set { con35 = value; NotifyPropertyChanged("Con35"); } }
         public string ConName35 => DateTime.Now.AddHours(-35).ToString();
-        public string Con35Col => AssignColour(Con35);
+        public string Con35Col => AssignColour(Con35, DashboardViewModel.ConDayAve);
 
         private double con36;
         public double Con36 { get { return con36; } set { con36 = value; NotifyPropertyChanged("Con36"); } }
         public string ConName36 => DateTime.Now.AddHours(-36).ToString();
-        public string Con36Col => AssignColour(Con36);
+        public string Con36Col => AssignColour(Con36, DashboardViewModel.ConDayAve);
 
         private double ave;
 
@@ -396,14 +396,19 @@ namespace TeltaTec
 
         public string AssignColour(double test)
         {
+            return AssignColour(test, DashboardViewModel.PriDayAve);
+        }
+
+        public string AssignColour(double test, double dayAve)
+        {
             string colR = "#43A4A8";
 
             // A 10% increase on Average is amber warning and 40% is red alert.
-            if (test > (DashboardViewModel.PriDayAve * 1.1) & test < (DashboardViewModel.PriDayAve * 1.4))
+            if (test > (dayAve * 1.1) & test < (dayAve * 1.4))
             {
                 colR = "Orange";
             }
-            else if (test >= DashboardViewModel.PriDayAve * 1.4)
+            else if (test >= dayAve * 1.4)
             {
                 colR = "#D14074";
             }

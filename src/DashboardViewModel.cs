@@ -553,6 +553,32 @@ namespace TeltaTec
             }
         }
 
+        //Drives the HSA simulator from the dashboard's refresh when on; nothing turns it on in the app
+        public static bool Sim_Enable = false;
+        //When the dashboard last refreshed, and the period its bar graph shows
+        public static string Time = "";
+        public static string BarChartTime = "";
+        private static readonly Random simRandom = new Random();
+
+        //HSA simulator: stores one random open alarm, priority or connectivity, at the current time
+        public static async Task SetRandoms()
+        {
+            Time = DateTime.Now.ToString();
+            bool priority = simRandom.Next(2) == 0;
+            using (SqlConnection myConnection = new SqlConnection(SiteAccess.Connection))
+            {
+                await myConnection.OpenAsync();
+                using (SqlCommand myCommand = myConnection.CreateCommand())
+                {
+                    myCommand.CommandText = "INSERT INTO dbo.AlarmEvents (AlarmType, AlarmSeverity, AlarmStatus, AlarmContent, Alarm) VALUES (@type, @severity, 0, @content, @alarm)";
+                    myCommand.Parameters.AddWithValue("@type", priority ? simRandom.Next(10, 40) : simRandom.Next(43, 57));
+                    myCommand.Parameters.AddWithValue("@severity", priority ? simRandom.Next(1, 5) : 0);
+                    myCommand.Parameters.AddWithValue("@content", "HSA simulator");
+                    myCommand.Parameters.AddWithValue("@alarm", DateTime.Now);
+                    await myCommand.ExecuteNonQueryAsync();
+                }
+            }
+        }
         private static bool autoUpdate = true;
         public static bool AutoUpdate {
             get { return autoUpdate; }
@@ -682,11 +708,11 @@ namespace TeltaTec
             //Section for scaling for graphs
             int priDayCount = LoadCounts("SELECT Count(EventId) From dbo.AlarmEvents Where Alarm > @since AND IsNull(AlarmStatus,0)=0 AND AlarmSeverity > 0 AND AlarmSeverity < 5", DateTime.Now.AddHours(-24));
             PriScale = autoScale(priDayCount / 24.0);
-            PriDayAve = priDayCount / 240;
+            PriDayAve = priDayCount / 24.0;
 
             int conDayCount = LoadCounts("SELECT Count(EventId) From dbo.AlarmEvents Where Alarm > @since AND IsNull(AlarmStatus,0)=0 AND AlarmType < 59 AND AlarmType > 42 AND AlarmType !=57", DateTime.Now.AddHours(-24));
             ConScale = autoScale(conDayCount / 24.0);
-            ConDayAve = conDayCount / 240;
+            ConDayAve = conDayCount / 24.0;
 
             ThreeDayPri = LoadCounts("SELECT Count(EventId) From dbo.AlarmEvents Where Alarm > @since AND IsNull(AlarmStatus,0)=0 AND AlarmSeverity > 0 AND AlarmSeverity < 5", threeDays);
 
@@ -939,6 +965,59 @@ namespace TeltaTec
             return alarmsCount;
         }
 
+        private const string PriFilter = "IsNull(AlarmStatus,0)=0 AND AlarmSeverity > 0 AND AlarmSeverity < 5";
+        private const string ConFilter = "IsNull(AlarmStatus,0)=0 AND AlarmType < 59 AND AlarmType > 42 AND AlarmType !=57";
+
+        //Number of open priority alarms from start until now, or between start and end
+        public Task<int> ReadPriRange(DateTime start, string order) => ReadRange(PriFilter, start, DateTime.Now, order);
+        public Task<int> ReadPriRange1(DateTime start, DateTime end, string order) => ReadRange(PriFilter, start, end, order);
+        public Task<int> ReadPriRange2(DateTime start, DateTime end, string order) => ReadRange(PriFilter, start, end, order);
+
+        //Number of open connectivity alarms from start until now, or between start and end
+        public Task<int> ReadConRange(DateTime start, string order) => ReadRange(ConFilter, start, DateTime.Now, order);
+        public Task<int> ReadConRange1(DateTime start, DateTime end, string order) => ReadRange(ConFilter, start, end, order);
+        public Task<int> ReadConRange2(DateTime start, DateTime end, string order) => ReadRange(ConFilter, start, end, order);
+
+        //Reads the alarms in the range, newest first when order is "DESC", and counts them
+        private async Task<int> ReadRange(string filter, DateTime start, DateTime end, string order)
+        {
+            int alarmsCount = 0;
+            string sqlQuery = "SELECT EventId From dbo.AlarmEvents Where Alarm > @timeStart AND Alarm < @timeEnd AND " + filter + " Order BY Alarm " + (order == "DESC" ? "Desc" : "Asc");
+
+            try
+            {
+                using (SqlConnection myConnection = new SqlConnection(SiteAccess.Connection))
+                {
+                    myConnection.Open();
+
+                    if (myConnection.State == System.Data.ConnectionState.Open)
+                    {
+                        using (SqlCommand myCommand = myConnection.CreateCommand())
+                        {
+                            myCommand.CommandText = (sqlQuery);
+                            myCommand.Parameters.AddWithValue("@timeStart", start);
+                            myCommand.Parameters.AddWithValue("@timeEnd", end);
+
+                            using (SqlDataReader myData = myCommand.ExecuteReader())
+                            {
+                                while (myData.Read())
+                                {
+                                    alarmsCount++;
+                                }
+                            }
+                        }
+                    }
+                    myConnection.Close();
+                }
+            }
+            catch (Exception e)
+            {
+                var dialog = new MessageDialog(e.Message);
+                await dialog.ShowAsync();
+            }
+            return alarmsCount;
+        }
+
         public async Task<TrulyObservableCollection<DashboardViewModel>> LoadHourC(int offset) //Count number of alarms in last hour   
         {
             DateTime timeStart = DateTime.Now.AddHours(offset);
@@ -986,6 +1065,7 @@ namespace TeltaTec
                 await dialog.ShowAsync();
             }
             CountConAlarms = Counts.Count();
+            ConnectivityAlerts = Counts;
             return Counts;
         }
 

@@ -195,6 +195,7 @@ namespace TeltaTec
             {
                 await new MessageDialog(er.Message).ShowAsync();
             }
+            PriorityAlerts = hourAlerts;
             return hourAlerts;
         }
         public async Task<int> LoadPriCount(int offset)

@@ -2,11 +2,11 @@
 -- the app's SQL names, with its SQL Server type. The SqlServer stand-in makes a new SQLite file from it.
 CREATE TABLE Users (LoginName nvarchar(50) PRIMARY KEY, Salt nvarchar(100), PWord nvarchar(100), Level int);
 
-CREATE TABLE AlarmEvents (EventId int PRIMARY KEY, PacketId nvarchar(50), Mac nvarchar(50), AlarmType int,
+CREATE TABLE AlarmEvents (EventId integer PRIMARY KEY, PacketId nvarchar(50), Mac nvarchar(50), AlarmType int,
     AlarmSeverity int, AlarmStatus int, AlarmContent nvarchar(4000), Alarm datetime, AlarmAck datetime,
     AlarmCleared datetime);
 
-CREATE TABLE Devices (RowId int PRIMARY KEY, Mac nvarchar(50), IpAddress nvarchar(50), Location nvarchar(100),
+CREATE TABLE Devices (RowId integer PRIMARY KEY, Mac nvarchar(50), IpAddress nvarchar(50), Location nvarchar(100),
     ProductType nvarchar(20), Authorized int, DeviceTrackVolume int);
 
 CREATE TABLE Connections (PacketId nvarchar(50), Protocol int, IpProtocol int, OffLan int, TrackVolume int,

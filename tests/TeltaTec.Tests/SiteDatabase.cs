@@ -50,6 +50,18 @@ namespace TeltaTec.Tests
             return cmd.ExecuteNonQuery();
         }
 
+        /// <summary>Stores one alarm and gives its EventId.</summary>
+        public int AddAlarm(int type, int severity, DateTime at, int? status = null, string mac = "00:11:22:33:44:55")
+        {
+            Run("INSERT INTO AlarmEvents (PacketId, Mac, AlarmType, AlarmSeverity, AlarmStatus, AlarmContent, Alarm) VALUES ('p', @mac, @type, @severity, @status, @content, @at)",
+                "@mac", mac, "@type", type, "@severity", severity, "@status", status, "@content", "alarm " + type, "@at", at);
+            using var conn = new SqlConnection(SiteAccess.Connection);
+            conn.Open();
+            using var cmd = conn.CreateCommand();
+            cmd.CommandText = "SELECT MAX(EventId) FROM AlarmEvents";
+            return (int)cmd.ExecuteScalar();
+        }
+
         public void Clear()
         {
             foreach (var table in new[] { "Users", "AlarmEvents", "Devices", "Connections", "Ipv4PpmTable", "SiteInfoes", "UpsStatus", "BaselineCons" })
