@@ -1,4 +1,3 @@
-using TeltaTec.Pages;
 using Microsoft.Data.Sqlite;
 using System;
 using Windows.Foundation;

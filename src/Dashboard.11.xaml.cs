@@ -3,9 +3,6 @@ using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Media;
 using Microsoft.Data.Sqlite;
-using Priority;
-using Charts;
-using OxyPlot;
 using WinRT.Interop;
 using Windows.UI.Core;
 using Windows.UI.Popups;
@@ -21,7 +18,7 @@ namespace TeltaTec
         {
             InitializeComponent();
             await HourListSetUp("Pri", -1);
-            PriAlerts = new Priority.Priority();
+            PriAlerts = new Priority();
             await PriAlerts.LoadHour(-1);
             Bindings.Update(); ;
         }
@@ -30,7 +27,7 @@ namespace TeltaTec
         {
             InitializeComponent();
             await HourListSetUp("Pri", -2);
-            PriAlerts = new Priority.Priority();
+            PriAlerts = new Priority();
             await PriAlerts.LoadHour(-2);
             Bindings.Update(); ;
         }
@@ -39,7 +36,7 @@ namespace TeltaTec
         {
             InitializeComponent();
             await HourListSetUp("Pri", -3);
-            PriAlerts = new Priority.Priority();
+            PriAlerts = new Priority();
             await PriAlerts.LoadHour(-3);
             Bindings.Update(); ;
         }
@@ -48,7 +45,7 @@ namespace TeltaTec
         {
             InitializeComponent();
             await HourListSetUp("Pri", -4);
-            PriAlerts = new Priority.Priority();
+            PriAlerts = new Priority();
             await PriAlerts.LoadHour(-4);
             Bindings.Update(); ;
         }
@@ -57,7 +54,7 @@ namespace TeltaTec
         {
             InitializeComponent();
             await HourListSetUp("Pri", -5);
-            PriAlerts = new Priority.Priority();
+            PriAlerts = new Priority();
             await PriAlerts.LoadHour(-5);
             Bindings.Update(); ;
         }
@@ -66,7 +63,7 @@ namespace TeltaTec
         {
             InitializeComponent();
             await HourListSetUp("Pri", -6);
-            PriAlerts = new Priority.Priority();
+            PriAlerts = new Priority();
             await PriAlerts.LoadHour(-6);
             Bindings.Update(); ;
         }
@@ -75,7 +72,7 @@ namespace TeltaTec
         {
             InitializeComponent();
             await HourListSetUp("Pri", -7);
-            PriAlerts = new Priority.Priority();
+            PriAlerts = new Priority();
             await PriAlerts.LoadHour(-7);
             Bindings.Update(); ;
         }
@@ -84,7 +81,7 @@ namespace TeltaTec
         {
             InitializeComponent();
             await HourListSetUp("Pri", -8);
-            PriAlerts = new Priority.Priority();
+            PriAlerts = new Priority();
             await PriAlerts.LoadHour(-8);
             Bindings.Update(); ;
         }
@@ -94,7 +91,7 @@ namespace TeltaTec
         {
             InitializeComponent();
             await HourListSetUp("Pri", -9);
-            PriAlerts = new Priority.Priority();
+            PriAlerts = new Priority();
             await PriAlerts.LoadHour(-9);
             Bindings.Update(); ;
         }
@@ -103,7 +100,7 @@ namespace TeltaTec
         {
             InitializeComponent();
             await HourListSetUp("Pri", -12);
-            PriAlerts = new Priority.Priority();
+            PriAlerts = new Priority();
             await PriAlerts.LoadHour(-12);
             Bindings.Update(); ;
         }
@@ -112,7 +109,7 @@ namespace TeltaTec
         {
             InitializeComponent();
             await HourListSetUp("Pri", -13);
-            PriAlerts = new Priority.Priority();
+            PriAlerts = new Priority();
             await PriAlerts.LoadHour(-13);
             Bindings.Update(); ;
         }

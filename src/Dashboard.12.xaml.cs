@@ -15,11 +15,6 @@ namespace TeltaTec
 {
     public sealed partial class Dashboard : Page
     {
-        public Dashboard()
-        {
-            this.InitializeComponent();
-            initProcess(24);
-        }
         private async void initProcess(int hour)
         {
             await this.HourListSetUp("Pri", -1 * hour);

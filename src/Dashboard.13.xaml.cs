@@ -25,19 +25,6 @@ namespace TeltaTec
         #region Dashboard
         
         /// <summary>
-        /// On Load display both alarm types over the past 36 hours
-        /// </summary>
-
-        private async void Page_Loaded(object sender, RoutedEventArgs e)
-        {
-			InitializeComponent();
-			await this.HourListSetUp("Pri", -36);
-			PriAlerts = new Priority();
-			await PriAlerts.LoadHour(-36);
-			Bindings.Update();
-		}
-
-        /// <summary>
         /// Reset the dashboard to show the alarm counts over the past 72 hours and restart the screen refreshes
         /// </summary>
 
@@ -254,15 +241,6 @@ namespace TeltaTec
         float temp = (float)(255.0 / 21.0 * 1.66666);     // This corresponds to 100 seconds
         float temp1 = (float)(255.0 / 21.0 * 1.66666);    // This corresponds to 100 seconds
 
-        // Modifiy a Timer to refresh the screen every 10 seconds
-
-        private void DispatcherTimerSetup()
-        {
-            dispatcherTimer.Tick += dispatcherTimer_Tick;
-            dispatcherTimer.Interval = new TimeSpan(0, 0, 10);  //10 seconds
-            dispatcherTimer.Start();
-        }
-
         /// <summary>
         /// Array defining width of bars in pixels. Maximum bar width = 340 pixels
         /// </summary>
@@ -270,10 +248,10 @@ namespace TeltaTec
                                  5, 10, 15, 20, 25, 30, 35, 40, 0,
                                  0, 0 };
         /// <summary>
-        /// kicks off the code that is executed at every 10 second screen refresh
+        /// kicks off the code that is executed at every 10 second screen refresh (from dispatcherTimer_Tick)
         /// </summary>
 
-        private async void dispatcherTimer_Tick(object sender, object e)
+        private async void RefreshTick()
         {
             // Every 10 seconds drive the HSA simulator to create realistic data
             if (DashboardViewModel.Sim_Enable) 
@@ -323,7 +301,7 @@ namespace TeltaTec
         private async void UpdateBarColors(object sender, RoutedEventArgs e)
         {
             var element = sender as Button;
-            string date = element.Name as string;
+            string date = element.Content as string;
             string timer = element.Tag as string;
 
             // Use Current period if no change has been made
@@ -383,6 +361,23 @@ namespace TeltaTec
         #endregion Dashboard
 
         #region Properties
+
+        public DashboardViewModel PriData { get; set; }
+        public DashboardViewModel ConnData { get; set; }
+        public Connectivity ConnAlerts { get; set; }
+        public Priority PriAlerts1 { get; set; }
+
+        // Alarm counts of the searched range, drawn as bars
+        private int PriCnt, PriCnt1, PriCnt2, ConnCnt, ConnCnt1, ConnCnt2;
+
+        // Bar graph period selected: hours offset and cycle (0 current shift, 1 current day, 2 picked day)
+        private int index = 0;
+        private int cycle = 0;
+
+        // Bar graph scaling: pixels for the full scale, x positions [period, bar/value] and saved bar positions [period, con/pri]
+        private double bgWidth = 340;
+        private double[,] bgSpan = { { 0, 0 }, { 0, 0 }, { 0, 0 } };
+        private double[,] bgPos = new double[3, 2];
 
         internal ICommand AcknowledgeClickedCommand { get; } = new PriorityCommands();
         internal ICommand ConAcknowledgeCommand { get; } = new ConnectivityCommands();

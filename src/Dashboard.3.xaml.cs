@@ -8,12 +8,6 @@ namespace TeltaTec
 {
     public sealed partial class Dashboard : Page
     {
-
-        public Dashboard()
-        {
-            Loading += (sender, args) => ConnectBindings();
-        }
-
         private sealed class XamlValueConverter : IValueConverter
         {
             public object Convert(object value, Type targetType, object parameter, string language)

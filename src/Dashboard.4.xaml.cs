@@ -7,7 +7,6 @@ using Windows.UI.Xaml.Markup;
 using Windows.UI.Xaml.Media;
 
 using System.Timers;
-using SQLCrypto;
 
 using Microsoft.Data.Sqlite;
 

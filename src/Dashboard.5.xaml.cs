@@ -25,14 +25,11 @@ namespace TeltaTec
     {
         public static ES100Jukebox Jukebox { get; set; }
 
-        public Dashboard()
+        /// <summary>
+        /// The jukebox's play, previous and next icons, and the dashboard tab's colour.
+        /// </summary>
+        private void SetJukeboxIcons()
         {
-            // Assign ES-100 model named "Jukebox"
-            Jukebox = new ES100Jukebox();
-            Jukebox.Currently.Play("Dashboard");
-
-            this.InitializeComponent();
-
             // Font Awesome icon font
             var iconSource = new FontIconSource();
             iconSource.FontSize = 26.0;

@@ -9,19 +9,12 @@ using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Media;
 using Windows.UI.Xaml.Shapes;
-// ReSharper disable once RedundantUsingDirective
-using Microsoft.UI.Xaml.Controls;
 using static TeltaTec.DashboardViewModel;
 
 namespace TeltaTec
 {
     public sealed partial class Dashboard
     {
-        public Dashboard()
-        {
-            _ = InitDashBoard();
-        }
-
         /// <summary>
         /// Loads the Alarm graph.
         /// </summary>
@@ -176,27 +169,27 @@ namespace TeltaTec
 
         private void Four_Click(object? sender, RoutedEventArgs? e)
         {
-            _ = LoadData("Con", -3);
+            _ = LoadData("Con", -4);
         }
 
         private void Five_Click(object? sender, RoutedEventArgs? e)
         {
-            _ = LoadData("Con", -4);
+            _ = LoadData("Con", -5);
         }
 
         private void Six_Click(object? sender, RoutedEventArgs? e)
         {
-            _ = LoadData("Con", -5);
+            _ = LoadData("Con", -6);
         }
 
         private void Seven_Click(object? sender, RoutedEventArgs? e)
         {
-            _ = LoadData("Con", -6);
+            _ = LoadData("Con", -7);
         }
 
         private void Eight_Click(object? sender, RoutedEventArgs? e)
         {
-            _ = LoadData("Con", -7);
+            _ = LoadData("Con", -8);
         }
 
 
@@ -220,27 +213,27 @@ namespace TeltaTec
 
         private void priFour_Click(object? sender, RoutedEventArgs? e)
         {
-            _ = LoadData("Pri", -3);
+            _ = LoadData("Pri", -4);
         }
 
         private void priFive_Click(object? sender, RoutedEventArgs? e)
         {
-            _ = LoadData("Pri", -4);
+            _ = LoadData("Pri", -5);
         }
 
         private void priSix_Click(object? sender, RoutedEventArgs? e)
         {
-            _ = LoadData("Pri", -5);
+            _ = LoadData("Pri", -6);
         }
 
         private void priSeven_Click(object? sender, RoutedEventArgs? e)
         {
-            _ = LoadData("Pri", -6);
+            _ = LoadData("Pri", -7);
         }
 
         private void priEight_Click(object? sender, RoutedEventArgs? e)
         {
-            _ = LoadData("Pri", -7);
+            _ = LoadData("Pri", -8);
         }
 
         private async void AboutLabel_Click(object sender, RoutedEventArgs e)

@@ -13,7 +13,7 @@ namespace TeltaTec
 {
     public sealed partial class Dashboard : Page
     {
-        private async void Page_Loaded(object sender, RoutedEventArgs e)
+        private async void Page_Loaded19(object sender, RoutedEventArgs e)
         {
             InitializeComponent();
             await HourListSetUp("Con", -19);

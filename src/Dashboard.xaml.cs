@@ -1,4 +1,5 @@
 using TeltaTec.ES100UpsDataSetTableAdapters;
+using TeltaTec.Models;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -27,10 +28,37 @@ namespace TeltaTec
         private int timesTicked = 1;
         private int timesToTick = 10;
 
+        public DashboardViewModel ViewModel { get; set; }
+
+        /// <summary>
+        /// True while a user is logged in to the dashboard; each page's logout clears it.
+        /// </summary>
+        public static bool live;
+
+        private int barGraphCycle = 0;
+        private DateTimeOffset startTime;
+        private DateTimeOffset lastTime;
+        private DateTimeOffset stopTime;
+
         public Dashboard()
         {
+            // Assign ES-100 model named "Jukebox"
+            Jukebox = new ES100Jukebox();
+            Jukebox.Currently.Play("Dashboard");
             this.InitializeComponent();
             live = true;
+            Loading += (sender, args) => ConnectBindings();
+            _ = InitDashBoard();
+            initProcess(24);
+            SetJukeboxIcons();
+        }
+
+        /// <summary>
+        /// The date and time the hour tables are counted from.
+        /// </summary>
+        private DateTimeOffset DateTimeSetup()
+        {
+            return DateTimeOffset.Now;
         }
 
         #region Events.
@@ -38,7 +66,7 @@ namespace TeltaTec
         /// <summary>
         /// Loaded events.
         /// </summary>
-        private void Page_Loaded(object sender, RoutedEventArgs e)
+        private async void Page_Loaded(object sender, RoutedEventArgs e)
         {
 
             barPlay = new BarGraph();
@@ -49,6 +77,12 @@ namespace TeltaTec
             Bindings.Update();
             
             DispatcherTimerSetup();
+
+            // Display both alarm types over the past 36 hours
+            await this.HourListSetUp("Pri", -36);
+            PriAlerts = new Priority();
+            await PriAlerts.LoadHour(-36);
+            Bindings.Update();
         }
 
 
@@ -159,7 +193,7 @@ namespace TeltaTec
                     List.ItemsSource = null;
                     List2.ItemsSource = null;
                     List3.ItemsSource = null;
-                    await HourListSetUp((sender as Button).Name, count);
+                    await HourTableSetUp((sender as Button).Name, count);
 
                     ContactorTablePopup.IsOpen = true;
                 }
@@ -255,6 +289,7 @@ namespace TeltaTec
             {
                 stopTime = time;
                 UpdateChecks();
+                RefreshTick();
                 timesTicked = 0;
             }
 
@@ -264,7 +299,7 @@ namespace TeltaTec
         /// <summary>
         /// Method that populates ContactorTablePopup.
         /// </summary>
-        public async Task HourListSetUp(string type, int offSet)
+        public async Task HourTableSetUp(string type, int offSet)
         {
             int intialState = 2998, msgCount, hourCounter = 11;
             DateTimeOffset time = DateTimeSetup();
@@ -293,7 +328,7 @@ namespace TeltaTec
 
             using (var tableAdapter3 = new PriorityAlarmAdapter())
             {
-                Info.Content = "Contactor table for " + time.ToOffset(TimeSpan.FromHours(-offSet)).ToString("MMMM") + " " + time.ToOffset(TimeSpan.FromHours(-offSet)).ToString("dd") + ", " + type + ":"; ;
+                Info.Content = "Contactor table for " + time.AddHours(-offSet).ToString("MMMM") + " " + time.AddHours(-offSet).ToString("dd") + ", " + type + ":"; ;
                 List.ItemsSource = tableAdapter3.CheckPastAlerts(intialState, 11, hourCounter, offSet, 0, type);
                 intialState = intialState + 4;
                 List2.ItemsSource = tableAdapter3.CheckPastAlerts(intialState, 11, hourCounter, offSet, 1, type);
@@ -314,7 +349,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 12);
+            await HourTableSetUp((sender as Button).Name, 12);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -326,7 +361,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 11);
+            await HourTableSetUp((sender as Button).Name, 11);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -338,7 +373,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 10);
+            await HourTableSetUp((sender as Button).Name, 10);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -350,7 +385,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 9);
+            await HourTableSetUp((sender as Button).Name, 9);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -362,7 +397,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 8);
+            await HourTableSetUp((sender as Button).Name, 8);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -374,7 +409,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 7);
+            await HourTableSetUp((sender as Button).Name, 7);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -386,7 +421,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 6);
+            await HourTableSetUp((sender as Button).Name, 6);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -398,7 +433,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 5);
+            await HourTableSetUp((sender as Button).Name, 5);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -410,7 +445,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 4);
+            await HourTableSetUp((sender as Button).Name, 4);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -422,7 +457,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 3);
+            await HourTableSetUp((sender as Button).Name, 3);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -434,7 +469,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 2);
+            await HourTableSetUp((sender as Button).Name, 2);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -446,7 +481,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 1);
+            await HourTableSetUp((sender as Button).Name, 1);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -459,7 +494,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 0);
+            await HourTableSetUp((sender as Button).Name, 0);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -471,7 +506,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 23);
+            await HourTableSetUp((sender as Button).Name, 23);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -483,7 +518,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 22);
+            await HourTableSetUp((sender as Button).Name, 22);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -495,7 +530,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 21);
+            await HourTableSetUp((sender as Button).Name, 21);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -507,7 +542,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 20);
+            await HourTableSetUp((sender as Button).Name, 20);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -519,7 +554,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 19);
+            await HourTableSetUp((sender as Button).Name, 19);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -531,7 +566,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 18);
+            await HourTableSetUp((sender as Button).Name, 18);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -543,7 +578,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 17);
+            await HourTableSetUp((sender as Button).Name, 17);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -555,7 +590,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 16);
+            await HourTableSetUp((sender as Button).Name, 16);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -567,7 +602,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 15);
+            await HourTableSetUp((sender as Button).Name, 15);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -579,7 +614,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 14);
+            await HourTableSetUp((sender as Button).Name, 14);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -591,7 +626,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 13);
+            await HourTableSetUp((sender as Button).Name, 13);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -603,7 +638,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 12);
+            await HourTableSetUp((sender as Button).Name, 12);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -617,7 +652,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 12);
+            await HourTableSetUp((sender as Button).Name, 12);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -629,7 +664,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 11);
+            await HourTableSetUp((sender as Button).Name, 11);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -641,7 +676,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 10);
+            await HourTableSetUp((sender as Button).Name, 10);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -653,7 +688,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 9);
+            await HourTableSetUp((sender as Button).Name, 9);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -665,7 +700,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 8);
+            await HourTableSetUp((sender as Button).Name, 8);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -677,7 +712,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 7);
+            await HourTableSetUp((sender as Button).Name, 7);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -689,7 +724,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 6);
+            await HourTableSetUp((sender as Button).Name, 6);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -701,7 +736,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 5);
+            await HourTableSetUp((sender as Button).Name, 5);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -713,7 +748,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 4);
+            await HourTableSetUp((sender as Button).Name, 4);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -725,7 +760,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 3);
+            await HourTableSetUp((sender as Button).Name, 3);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -737,7 +772,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 2);
+            await HourTableSetUp((sender as Button).Name, 2);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -749,7 +784,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 1);
+            await HourTableSetUp((sender as Button).Name, 1);
 
             PriorityTablePopup.IsOpen = true;
         }
@@ -765,7 +800,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 12);
+            await HourTableSetUp((sender as Button).Name, 12);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -777,7 +812,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 11);
+            await HourTableSetUp((sender as Button).Name, 11);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -789,7 +824,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 10);
+            await HourTableSetUp((sender as Button).Name, 10);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -801,7 +836,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 9);
+            await HourTableSetUp((sender as Button).Name, 9);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -813,7 +848,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 8);
+            await HourTableSetUp((sender as Button).Name, 8);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -825,7 +860,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 7);
+            await HourTableSetUp((sender as Button).Name, 7);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -837,7 +872,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 6);
+            await HourTableSetUp((sender as Button).Name, 6);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -849,7 +884,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 5);
+            await HourTableSetUp((sender as Button).Name, 5);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -861,7 +896,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 4);
+            await HourTableSetUp((sender as Button).Name, 4);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -873,7 +908,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 3);
+            await HourTableSetUp((sender as Button).Name, 3);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -885,7 +920,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 2);
+            await HourTableSetUp((sender as Button).Name, 2);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -897,7 +932,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 1);
+            await HourTableSetUp((sender as Button).Name, 1);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -910,7 +945,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 0);
+            await HourTableSetUp((sender as Button).Name, 0);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -922,7 +957,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 23);
+            await HourTableSetUp((sender as Button).Name, 23);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -934,7 +969,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 22);
+            await HourTableSetUp((sender as Button).Name, 22);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -946,7 +981,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 21);
+            await HourTableSetUp((sender as Button).Name, 21);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -958,7 +993,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 20);
+            await HourTableSetUp((sender as Button).Name, 20);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -970,7 +1005,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 19);
+            await HourTableSetUp((sender as Button).Name, 19);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -982,7 +1017,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 18);
+            await HourTableSetUp((sender as Button).Name, 18);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -994,7 +1029,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 17);
+            await HourTableSetUp((sender as Button).Name, 17);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -1006,7 +1041,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 16);
+            await HourTableSetUp((sender as Button).Name, 16);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -1018,7 +1053,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 15);
+            await HourTableSetUp((sender as Button).Name, 15);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -1030,7 +1065,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 14);
+            await HourTableSetUp((sender as Button).Name, 14);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -1042,7 +1077,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 13);
+            await HourTableSetUp((sender as Button).Name, 13);
 
             ContactorTablePopup.IsOpen = true;
         }
@@ -1054,7 +1089,7 @@ namespace TeltaTec
             List.ItemsSource = null;
             List2.ItemsSource = null;
             List3.ItemsSource = null;
-            await HourListSetUp((sender as Button).Name, 12);
+            await HourTableSetUp((sender as Button).Name, 12);
 
             ContactorTablePopup.IsOpen = true;
         }
