@@ -69,10 +69,6 @@ namespace TeltaTec
         //Click login button to check for valid input
         private async void Enter_Click(object sender, RoutedEventArgs e)
         {
-            // The clicked button's DataContext replaces the list selection before the check. That
-            // makes the test below depend on what that context holds, not on an earlier click in
-            // the list.
-            sites.SelectedItem = ((FrameworkElement)sender).DataContext;
             if (sites.SelectedItem == null) //Use Checks if there is an item selected
             {
                 await ErrorMessage.DisplayOnUi($"Please select an item from the Configured Sites List, then press Login");
@@ -263,16 +259,21 @@ namespace TeltaTec
             }
         }
         //Adding the Unconfigured Site to the Entry page stored database
-        private void addToSiteList_Click(object sender, RoutedEventArgs e)
+        private async void addToSiteList_Click(object sender, RoutedEventArgs e)
         {
-            // Every new site starts with Order 10. Unlike the Save in the configured popup, this
-            // passes the fields on without checking for empty text and does not navigate
-            // afterwards.
+            // Every new site starts with Order 10. As in the configured popup, all three fields
+            // must be filled, and reloading Entry shows the updated list.
             int order = 10;
             var name = uSiteName.Text;
             var ip = uSiteIp.Text;
             var port = uSitePort.Text;
+            if (string.IsNullOrEmpty(name) || string.IsNullOrEmpty(ip) || string.IsNullOrEmpty(port))
+            {
+                await ErrorMessage.DisplayOnUi("Please add SiteName, IP Address and Port Number then Save");
+                return;
+            }
             SiteAccess.AddSite(order, name, ip, port);
+            Frame.Navigate(typeof(Entry));
         }
         //Opening the Unconfigured Site Pop Up
         private void LoginNewUnconfigured_Click(object sender, RoutedEventArgs e)

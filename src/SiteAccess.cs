@@ -182,19 +182,35 @@ namespace TeltaTec
         public static void MoveSite(String move, int order, String site, String ip, String port)
         {
             int newOrder = 0;
-            if (move == "up")
-            {
-                newOrder = order - 1;
-            }
-            else
-            {
-                newOrder = order + 1;
-            }            
 
             string dbpath = System.IO.Path.Combine(ApplicationData.Current.LocalFolder.Path, "SiteList.db");
             using (SqliteConnection db = new SqliteConnection("Filename=" + dbpath))
             {
                 db.Open();
+
+                // Number the sites 1, 2, 3... in the order shown, so that each has a place of its own
+                // (new sites all start at 10), then swap this site with the neighbour in its new place.
+                var ids = new List<long>();
+                using (SqliteCommand listSites = new SqliteCommand("SELECT Id, SiteName, IpAddress, PortNumber FROM Sites ORDER BY SiteOrder, Id", db))
+                using (SqliteDataReader query = listSites.ExecuteReader())
+                {
+                    while (query.Read())
+                    {
+                        ids.Add(query.GetInt64(0));
+                        if (query.GetString(1) == site && query.GetString(2) == ip && query.GetString(3) == port)
+                        {
+                            order = ids.Count;
+                        }
+                    }
+                }
+                newOrder = move == "up" ? order - 1 : order + 1;
+                for (int place = 1; place <= ids.Count; place++)
+                {
+                    SqliteCommand placeSite = new SqliteCommand("UPDATE Sites SET SiteOrder=@SiteOrder WHERE Id=@Id", db);
+                    placeSite.Parameters.AddWithValue("@SiteOrder", place == newOrder ? order : place);
+                    placeSite.Parameters.AddWithValue("@Id", ids[place - 1]);
+                    placeSite.ExecuteNonQuery();
+                }
 
                 SqliteCommand updateSite = new SqliteCommand();
                 updateSite.Connection = db;
