@@ -14,6 +14,7 @@ namespace TeltaTec
                 false, 1, 0, 0));
             startView.FilterDateRange = 1;
             this.DataContext = startView;
+            CountofEvents.Text = startView.GetAlarmEvents.Count.ToString();
             Startup = new AlarmEventsViewModel();
         }
         public AlarmEventsViewModel Startup { get; set; }
@@ -59,7 +60,7 @@ namespace TeltaTec
         /// <param name="e"></param>
         private void SortBy_DropDownClosed(object sender, object e)
         {
-            AlarmEventsViewModel CurrViewState = new AlarmEventsViewModel();
+            AlarmEventsViewModel CurrViewState = (AlarmEventsViewModel)DataContext;
             string device = Convert.ToString(DevSelect.Text);
             int index = DevSelect.SelectedIndex;
             if (index != -1)
@@ -121,7 +122,7 @@ namespace TeltaTec
         /// <summary>Reloads the alarm list for the device selected in DevSelect</summary>
         private void DevSelect_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            AlarmEventsViewModel CurrViewState = new AlarmEventsViewModel();
+            AlarmEventsViewModel CurrViewState = (AlarmEventsViewModel)DataContext;
             string device = PullDevice(sender);
             bool aack = FilterAck.IsChecked.Value;
             bool cleared = FilterCleared.IsChecked.Value;
@@ -156,7 +157,7 @@ namespace TeltaTec
         /// <param name="sender"></param>/// <param name="e"></param>
         private void SortByType_DropDownClosed(object sender, object e)
         {
-            AlarmEventsViewModel CurrViewState = new AlarmEventsViewModel();
+            AlarmEventsViewModel CurrViewState = (AlarmEventsViewModel)DataContext;
             string device = Convert.ToString(DevSelect.Text);
             int index = DevSelect.SelectedIndex;
             if (index != -1)
@@ -197,7 +198,7 @@ namespace TeltaTec
         /// <returns></returns>
         public string PullDevice(int macIndex)
         {
-            string selected = AlarmEventsViewModel.PullMac(macIndex);
+            string selected = AlarmEventsViewModel.PullMac(macIndex + 1);
             return selected;
         }
         /// <summary>reads the comboBox for selected device and calls the PullDevice for mac from DB</summary>
@@ -206,7 +207,7 @@ namespace TeltaTec
         public string PullDevice(object selection)
         {
             int sdhx = (selection as ComboBox).SelectedIndex;
-            DeviceSelected = sdhx + 2;
+            DeviceSelected = sdhx + 1;
             string selected = AlarmEventsViewModel.PullMac(DeviceSelected);
             return selected;
         }
@@ -215,7 +216,7 @@ namespace TeltaTec
         /// </summary>
         private void FilterAck_Click(object sender, RoutedEventArgs e)
         {
-            AlarmEventsViewModel CurrViewState = new AlarmEventsViewModel();
+            AlarmEventsViewModel CurrViewState = (AlarmEventsViewModel)DataContext;
             string device = Convert.ToString(DevSelect.Text);
             int index = DevSelect.SelectedIndex;
             if(index != -1)
@@ -256,7 +257,7 @@ namespace TeltaTec
         /// </summary>
         private void FilterCleared_Click(object sender, RoutedEventArgs e)
         {
-            AlarmEventsViewModel CurrViewState = new AlarmEventsViewModel();
+            AlarmEventsViewModel CurrViewState = (AlarmEventsViewModel)DataContext;
             string device =Convert.ToString(DevSelect.Text);
             int index = DevSelect.SelectedIndex;
             if (index != -1)
@@ -395,6 +396,8 @@ namespace TeltaTec
                 false, 0, 0, 0));
             checkedView.FilterDateRange = 0;
             this.DataContext = checkedView;
+            AlarmsList.DataContext = checkedView;
+            CountofEvents.Text = checkedView.GetAlarmEvents.Count.ToString();
         }
 
         private void day_Checked(object sender, RoutedEventArgs e)
@@ -403,6 +406,8 @@ namespace TeltaTec
                 false, 1, 0, 0));
             checkedView.FilterDateRange = 1;
             this.DataContext = checkedView;
+            AlarmsList.DataContext = checkedView;
+            CountofEvents.Text = checkedView.GetAlarmEvents.Count.ToString();
         }
 
         private void seven_Checked(object sender, RoutedEventArgs e)
@@ -411,6 +416,8 @@ namespace TeltaTec
                 false, 2, 0, 0));
             checkedView.FilterDateRange = 2;
             this.DataContext = checkedView;
+            AlarmsList.DataContext = checkedView;
+            CountofEvents.Text = checkedView.GetAlarmEvents.Count.ToString();
         }
 
         private void thirty_Checked(object sender, RoutedEventArgs e)
@@ -418,13 +425,19 @@ namespace TeltaTec
             AlarmEventsViewModel checkedView = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString("%", false,
                 false, 3, 0, 0));
             checkedView.FilterDateRange = 3;
+            this.DataContext = checkedView;
+            AlarmsList.DataContext = checkedView;
+            CountofEvents.Text = checkedView.GetAlarmEvents.Count.ToString();
         }
 
         private void ninety_Checked(object sender, RoutedEventArgs e)
         {
             AlarmEventsViewModel checkedView = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString("%", false,
-                false, 1, 0, 0));
+                false, 4, 0, 0));
             checkedView.FilterDateRange = 4;
+            this.DataContext = checkedView;
+            AlarmsList.DataContext = checkedView;
+            CountofEvents.Text = checkedView.GetAlarmEvents.Count.ToString();
         }
 
     }
