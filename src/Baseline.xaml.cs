@@ -7,6 +7,7 @@ namespace TeltaTec {
         public Baseline() {
             BaselineViewModel baselineViewModel = new BaselineViewModel();
             this.InitializeComponent();
+            this.DataContext = baselineViewModel;
         }
 
         private void BackIcon_Click(object sender, RoutedEventArgs e) {

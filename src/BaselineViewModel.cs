@@ -193,6 +193,7 @@ namespace TeltaTec
 			serverAveConnections = _serverAveConnections;
 			iotAveConnections = _iotAveConnections;
 			pcTcpConnections = _pcTcpConnections;
+			pcUdpConnections = _pcUdpConnections;
 			serverTcpConnections = _serverTcpConnections;
 			serverUdpConnections = _serverUdpConnections;
 			iotTcpConnections = _iotTcpConnections;
