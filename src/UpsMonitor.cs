@@ -578,7 +578,6 @@ namespace TeltaTec
                                         onLine = true;
                                     UpsMonitor um = new UpsMonitor(mac, upsUpdated, lastBatteryFail, outputSource, alarmCount, batteryStatus, chargeRemaining, outputVoltage, outputCurrent, outputPower, outputLoad, location, onLine);
                                     tempSet.Add(um);
-                                    alarmConditionCount += alarmCount;
 
                                     if (outputSource != 0 && outputSource != 3 && outputSource !=7)
                                         countOnBatt += 1;
@@ -622,6 +621,7 @@ namespace TeltaTec
         {
             int settemp = 0;
             int countOfRange = 0;
+            outOfRangeCount = 0;
 
             foreach (UpsMonitor um in CurrentSet)
             {
