@@ -965,8 +965,8 @@ namespace TeltaTec
             return alarmsCount;
         }
 
-        private const string PriFilter = "IsNull(AlarmStatus,0)=0 AND AlarmSeverity > 0 AND AlarmSeverity < 5";
-        private const string ConFilter = "IsNull(AlarmStatus,0)=0 AND AlarmType < 59 AND AlarmType > 42 AND AlarmType !=57";
+        internal const string PriFilter = "IsNull(AlarmStatus,0)=0 AND AlarmSeverity > 0 AND AlarmSeverity < 5";
+        internal const string ConFilter = "IsNull(AlarmStatus,0)=0 AND AlarmType < 59 AND AlarmType > 42 AND AlarmType !=57";
 
         //Number of open priority alarms from start until now, or between start and end
         public Task<int> ReadPriRange(DateTime start, string order) => ReadRange(PriFilter, start, DateTime.Now, order);

@@ -11,8 +11,6 @@ namespace TeltaTec.ES100UpsDataSetTableAdapters
     /// </summary>
     public class ContactorAlarmAdapter : Component
     {
-        internal const string OpenContactor = "IsNull(AlarmStatus,0)=0 AND AlarmType < 59 AND AlarmType > 42 AND AlarmType !=57";
-
         /// <summary>
         /// The number of open contactor alarms.
         /// </summary>
@@ -33,7 +31,7 @@ namespace TeltaTec.ES100UpsDataSetTableAdapters
                 sqlConn.Open();
                 using (SqlCommand comm = sqlConn.CreateCommand())
                 {
-                    comm.CommandText = "SELECT EventId From dbo.AlarmEvents Where " + OpenContactor + " Order BY EventId";
+                    comm.CommandText = "SELECT EventId From dbo.AlarmEvents Where " + DashboardViewModel.ConFilter + " Order BY EventId";
                     using (SqlDataReader reader = comm.ExecuteReader())
                     {
                         while (reader.Read())
@@ -59,9 +57,7 @@ namespace TeltaTec.ES100UpsDataSetTableAdapters
         /// </summary>
         public List<Priority> CheckPastAlerts(int firstMsgId, int rows, int hourCounter, int offSet, int column, string type)
         {
-            string filter = type.StartsWith("con", StringComparison.OrdinalIgnoreCase)
-                ? ContactorAlarmAdapter.OpenContactor
-                : "IsNull(AlarmStatus,0)=0 AND AlarmSeverity > 0 AND AlarmSeverity < 5";
+            string filter = type.StartsWith("con", StringComparison.OrdinalIgnoreCase) ? DashboardViewModel.ConFilter : DashboardViewModel.PriFilter;
             DateTime endDt = DateTime.Now.AddHours(-offSet);
             var alerts = new List<Priority>();
             using (SqlConnection sqlConn = new SqlConnection(SiteAccess.Connection))
