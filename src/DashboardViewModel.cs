@@ -978,44 +978,10 @@ namespace TeltaTec
         public Task<int> ReadConRange1(DateTime start, DateTime end, string order) => ReadRange(ConFilter, start, end, order);
         public Task<int> ReadConRange2(DateTime start, DateTime end, string order) => ReadRange(ConFilter, start, end, order);
 
-        //Reads the alarms in the range, newest first when order is "DESC", and counts them
-        private async Task<int> ReadRange(string filter, DateTime start, DateTime end, string order)
+        //Counts the open alarms in the range; order is the callers' sort, which a count doesn't need
+        private Task<int> ReadRange(string filter, DateTime start, DateTime end, string order)
         {
-            int alarmsCount = 0;
-            string sqlQuery = "SELECT EventId From dbo.AlarmEvents Where Alarm > @timeStart AND Alarm < @timeEnd AND " + filter + " Order BY Alarm " + (order == "DESC" ? "Desc" : "Asc");
-
-            try
-            {
-                using (SqlConnection myConnection = new SqlConnection(SiteAccess.Connection))
-                {
-                    myConnection.Open();
-
-                    if (myConnection.State == System.Data.ConnectionState.Open)
-                    {
-                        using (SqlCommand myCommand = myConnection.CreateCommand())
-                        {
-                            myCommand.CommandText = (sqlQuery);
-                            myCommand.Parameters.AddWithValue("@timeStart", start);
-                            myCommand.Parameters.AddWithValue("@timeEnd", end);
-
-                            using (SqlDataReader myData = myCommand.ExecuteReader())
-                            {
-                                while (myData.Read())
-                                {
-                                    alarmsCount++;
-                                }
-                            }
-                        }
-                    }
-                    myConnection.Close();
-                }
-            }
-            catch (Exception e)
-            {
-                var dialog = new MessageDialog(e.Message);
-                await dialog.ShowAsync();
-            }
-            return alarmsCount;
+            return Task.FromResult(LoadCounts("SELECT Count(EventId) From dbo.AlarmEvents Where Alarm > @since AND Alarm < @until AND " + filter, start, end));
         }
 
         public async Task<TrulyObservableCollection<DashboardViewModel>> LoadHourC(int offset) //Count number of alarms in last hour   
@@ -1166,7 +1132,7 @@ namespace TeltaTec
             return LoadCounts(sqlQuery, null);
         }
 
-        private int LoadCounts(string sqlQuery, DateTime? since)
+        private int LoadCounts(string sqlQuery, DateTime? since, DateTime? until = null)
         {
             int alarmsCount = 0;
             try
@@ -1182,6 +1148,10 @@ namespace TeltaTec
                             if (since.HasValue)
                             {
                                 myCommand.Parameters.AddWithValue("@since", since.Value);
+                            }
+                            if (until.HasValue)
+                            {
+                                myCommand.Parameters.AddWithValue("@until", until.Value);
                             }
 
                             using (SqlDataReader myData = myCommand.ExecuteReader())

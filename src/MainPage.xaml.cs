@@ -13,11 +13,18 @@ namespace TeltaTec
             AlarmEventsViewModel startView = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString("%", false,
                 false, 1, 0, 0));
             startView.FilterDateRange = 1;
-            this.DataContext = startView;
-            CountofEvents.Text = startView.GetAlarmEvents.Count.ToString();
+            ShowRange(startView);
             Startup = new AlarmEventsViewModel();
         }
         public AlarmEventsViewModel Startup { get; set; }
+
+        /// <summary>Shows a date range's view: the page's and the list's context, and its count</summary>
+        private void ShowRange(AlarmEventsViewModel view)
+        {
+            this.DataContext = view;
+            AlarmsList.DataContext = view;
+            CountofEvents.Text = view.GetAlarmEvents.Count.ToString();
+        }
         /// <summary>Sequence for "Go Back" button </summary>
         private void BackIcon_Click(object sender, RoutedEventArgs e)
         {
@@ -395,9 +402,7 @@ namespace TeltaTec
             AlarmEventsViewModel checkedView = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString("%", false,
                 false, 0, 0, 0));
             checkedView.FilterDateRange = 0;
-            this.DataContext = checkedView;
-            AlarmsList.DataContext = checkedView;
-            CountofEvents.Text = checkedView.GetAlarmEvents.Count.ToString();
+            ShowRange(checkedView);
         }
 
         private void day_Checked(object sender, RoutedEventArgs e)
@@ -405,9 +410,7 @@ namespace TeltaTec
             AlarmEventsViewModel checkedView = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString("%", false,
                 false, 1, 0, 0));
             checkedView.FilterDateRange = 1;
-            this.DataContext = checkedView;
-            AlarmsList.DataContext = checkedView;
-            CountofEvents.Text = checkedView.GetAlarmEvents.Count.ToString();
+            ShowRange(checkedView);
         }
 
         private void seven_Checked(object sender, RoutedEventArgs e)
@@ -415,9 +418,7 @@ namespace TeltaTec
             AlarmEventsViewModel checkedView = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString("%", false,
                 false, 2, 0, 0));
             checkedView.FilterDateRange = 2;
-            this.DataContext = checkedView;
-            AlarmsList.DataContext = checkedView;
-            CountofEvents.Text = checkedView.GetAlarmEvents.Count.ToString();
+            ShowRange(checkedView);
         }
 
         private void thirty_Checked(object sender, RoutedEventArgs e)
@@ -425,9 +426,7 @@ namespace TeltaTec
             AlarmEventsViewModel checkedView = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString("%", false,
                 false, 3, 0, 0));
             checkedView.FilterDateRange = 3;
-            this.DataContext = checkedView;
-            AlarmsList.DataContext = checkedView;
-            CountofEvents.Text = checkedView.GetAlarmEvents.Count.ToString();
+            ShowRange(checkedView);
         }
 
         private void ninety_Checked(object sender, RoutedEventArgs e)
@@ -435,9 +434,7 @@ namespace TeltaTec
             AlarmEventsViewModel checkedView = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString("%", false,
                 false, 4, 0, 0));
             checkedView.FilterDateRange = 4;
-            this.DataContext = checkedView;
-            AlarmsList.DataContext = checkedView;
-            CountofEvents.Text = checkedView.GetAlarmEvents.Count.ToString();
+            ShowRange(checkedView);
         }
 
     }

@@ -36,7 +36,7 @@ namespace TeltaTec.Tests
             return builder.ConnectionString;
         }
 
-        /// <summary>Runs one statement with its parameters against the site database; clears the tables when null.</summary>
+        /// <summary>Runs one statement with its parameters against the site database.</summary>
         public int Run(string sql, params object[] nameValuePairs)
         {
             using var conn = new SqlConnection(SiteAccess.Connection);
