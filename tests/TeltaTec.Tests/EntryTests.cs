@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
 using Xunit;
@@ -35,7 +36,9 @@ namespace TeltaTec.Tests
             site.Run("INSERT INTO Users (LoginName, Salt, PWord, Level) VALUES (@n, @s, @p, @l)", "@n", "boss", "@s", "a1", "@p", Hash("a1", "pw1"), "@l", 1);
             site.Run("INSERT INTO Users (LoginName, Salt, PWord, Level) VALUES (@n, @s, @p, @l)", "@n", "clerk", "@s", "b2", "@p", Hash("b2", "pw2"), "@l", 2);
 
-            Assert.True(await new SiteAccess().CheckConnection());
+            // Entry's SiteAccess, without its constructor's GetList (ApplicationData, which only a UWP app can run).
+            var entry = (SiteAccess)RuntimeHelpers.GetUninitializedObject(typeof(SiteAccess));
+            Assert.True(await entry.CheckConnection());
             Assert.Equal("ADMIN", EntryViewModel.GetUser("boss", "pw1"));
             Assert.Equal("USER", EntryViewModel.GetUser("clerk", "pw2"));
             Assert.Equal("", EntryViewModel.GetUser("boss", "pw2"));
