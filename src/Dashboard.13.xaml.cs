@@ -379,8 +379,8 @@ namespace TeltaTec
         private double[,] bgSpan = { { 0, 0 }, { 0, 0 }, { 0, 0 } };
         private double[,] bgPos = new double[3, 2];
 
-        internal ICommand AcknowledgeClickedCommand { get; } = new PriorityCommands();
-        internal ICommand ConAcknowledgeCommand { get; } = new ConnectivityCommands();
+        public ICommand AcknowledgeClickedCommand { get; } = new PriorityCommands();
+        public ICommand ConAcknowledgeCommand { get; } = new ConnectivityCommands();
 
         /// <summary>
         /// Instantiate a timer to control screen refreshes

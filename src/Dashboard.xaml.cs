@@ -318,7 +318,7 @@ namespace TeltaTec
             {
                 msgCount = tableAdapterCon.ContactorTableCount();
 
-                if (level > 1)
+                if (level > 1 && msgCount > 0)
                 {
                     List<int> temp = tableAdapterCon.GetMaxMsgID(11);
 
