@@ -41,7 +41,7 @@ namespace TeltaTec
         private static string BuildConnection(string ip, string port, string catalog, string user, string password)
         {
             var builder = new SqlConnectionStringBuilder();
-            builder.DataSource = ip + "," + port + "\\SQLEXPRESS";
+            builder.DataSource = ip + "\\SQLEXPRESS," + port;
             builder.InitialCatalog = catalog;
             // With integrated security off, the login relies only on the UserID and Password set
             // below. A null in either becomes an empty string.

@@ -38,9 +38,8 @@ namespace TeltaTec
         }
         public EntryViewModel(string _userName, string _reqPWord)
         {
-            var access = new EntryViewModel();
-            access.userName = _userName;
-            access.pWord = _reqPWord;
+            userName = _userName;
+            pWord = _reqPWord;
             GetUser(_userName, _reqPWord);
         }
         public static string GetUser(string userName, string reqPWord)

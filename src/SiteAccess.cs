@@ -243,6 +243,7 @@ namespace TeltaTec
 
             public TrulyObservableCollection()
             {
+                CollectionChanged += TrulyObservableCollectionChanged;
                 _inpcHookup = typeof(INotifyPropertyChanged).GetTypeInfo().IsAssignableFrom(typeof(SiteAccess));
             }
 
@@ -277,7 +278,7 @@ namespace TeltaTec
             {
                 var arg = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, sender, sender, IndexOf((SiteAccess)sender));
                 OnCollectionChanged(arg);
-                ItemPropertyChanged(this, new PropertyChangedEventArgs((string)sender));
+                OnPropertyChanged(new PropertyChangedEventArgs(e.PropertyName));
             }
         }
     }

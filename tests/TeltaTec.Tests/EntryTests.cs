@@ -43,6 +43,7 @@ namespace TeltaTec.Tests
             Assert.Equal("USER", EntryViewModel.GetUser("clerk", "pw2"));
             Assert.Equal("", EntryViewModel.GetUser("boss", "pw2"));
             Assert.Equal("", EntryViewModel.GetUser("nobody", "pw1"));
+            Assert.Equal("boss", new EntryViewModel("boss", "pw1").UserName);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace TeltaTec.Tests
         public string ConnectionFor(string user, string password)
         {
             var builder = new SqlConnectionStringBuilder();
-            builder.DataSource = "127.0.0.1," + server.Port + "\\SQLEXPRESS";
+            builder.DataSource = "127.0.0.1\\SQLEXPRESS," + server.Port;
             builder.InitialCatalog = "DataSetDb";
             builder.IntegratedSecurity = false;
             builder.UserID = user;
