@@ -646,6 +646,7 @@ namespace TeltaTec
             trackedCount = _trackedCount;
             conCount = _conCount;
             ipv4Count = _ipv4Count;
+            tcpCount = _tcpCount;
             udpCount = _udpCount;
             multicast = _multicast;
             offLanCount = _offLanCount;
@@ -667,7 +668,7 @@ namespace TeltaTec
 
         public async void Populate()
         {
-            DateTime threeDays = DateTime.Now.AddDays(-4);
+            DateTime threeDays = DateTime.Now.AddDays(-3);
             LastCDate = DateTime.Now.AddDays(-5);
             LastPDate = DateTime.Now.AddDays(-5);
 
@@ -720,9 +721,12 @@ namespace TeltaTec
             ThreeDayCon = LoadCounts("SELECT Count(EventId) From dbo.AlarmEvents Where Alarm > @since AND IsNull(AlarmStatus,0)=0 AND AlarmType < 59 AND AlarmType > 42 AND AlarmType !=57", threeDays);
             ConAve = ThreeDayCon / 72;
 
-            if (ThreeDayPri > 0 & ThreeDayCon > 0)
+            if (ThreeDayCon > 0)
             {
                 LastCDate = LoadDates("SELECT Max(Alarm) From dbo.AlarmEvents Where IsNull(AlarmStatus,0)=0 AND AlarmType < 59 AND AlarmType > 42 AND AlarmType !=57");
+            }
+            if (ThreeDayPri > 0)
+            {
                 LastPDate = LoadDates("SELECT Max(Alarm) From dbo.AlarmEvents Where IsNull(AlarmStatus,0)=0 AND AlarmSeverity > 0 AND AlarmSeverity < 5");
             }
         }
@@ -1257,7 +1261,7 @@ namespace TeltaTec
             {
                 var a = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, sender, sender, IndexOf((DashboardViewModel)sender));
                 OnCollectionChanged(a);
-                ItemPropertyChanged(this, new PropertyChangedEventArgs((string)sender));
+                OnPropertyChanged(new PropertyChangedEventArgs(e.PropertyName));
             }
         } //end observable collection
 
@@ -1291,7 +1295,7 @@ namespace TeltaTec
 
         private void ItemPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            ItemPropertyChanged(this, new PropertyChangedEventArgs((string)sender));
+            NotifyPropertyChanged(e.PropertyName);
         }
     }
 }

@@ -379,7 +379,7 @@ namespace TeltaTec
                                 "SiteContact1, ContactPhone1, ContactEmail1, SiteContact2, ContactPhone2, ContactEmail2," +
                                 "IpOct1, IpOct2, IpOct3, IpOct4, " +
                                 "SubNet1, SubNet2, SubNet3, SubNet4, " +
-                                "Gateway1, Gateway2, Gateway3, Gateway4, DaysToDelete " +
+                                "Gateway1, Gateway2, Gateway3, Gateway4, DaysToDelete, EnableLogging " +
                                 "FROM SiteInfoes";
                             using (SqlDataReader reader = command.ExecuteReader())
                             {
@@ -407,6 +407,7 @@ namespace TeltaTec
                                     gateway3_ = reader.GetInt32(19);
                                     gateway4_ = reader.GetInt32(20);
                                     daysToDelete = reader.GetInt32(21);
+                                    logging = reader.GetInt32(22);
                                 }
                             }
                         }
@@ -435,6 +436,7 @@ namespace TeltaTec
 
             public TrulyObservableCollection()
             {
+                CollectionChanged += TrulyObservableCollectionChanged;
                 _inpcHookup = typeof(INotifyPropertyChanged).GetTypeInfo().IsAssignableFrom(typeof(SiteInfo1ViewModel));
             }
 
@@ -468,7 +470,7 @@ namespace TeltaTec
             {
                 var args = new System.Collections.Specialized.NotifyCollectionChangedEventArgs(System.Collections.Specialized.NotifyCollectionChangedAction.Replace, sender, sender, this.IndexOf((SiteInfo1ViewModel)sender));
                 OnCollectionChanged(args);
-                ItemPropertyChanged(this, new PropertyChangedEventArgs((string)sender));
+                OnPropertyChanged(new PropertyChangedEventArgs(e.PropertyName));
 
             }
         }

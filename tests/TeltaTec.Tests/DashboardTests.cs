@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using TeltaTec.ES100UpsDataSetTableAdapters;
@@ -49,6 +50,12 @@ namespace TeltaTec.Tests
             Assert.Equal((2, 1), (overview.CountPriAlarms, overview.CountConAlarms));
             Assert.Equal(new[] { "Open" }, overview.ConnectivityAlerts.Select(a => a.Status));
             Assert.Equal(3, new Priority().PriorityAlerts.Count);       // the last four days
+            Assert.Equal(6, new DashboardViewModel("Depot", 42, 0, 0, 0, 0, 0, 0, 0, 0, 6, 0, 0, 0, 0, 0, 0f, 0, 0).TcpCount);
+
+            var replaced = new List<object>();
+            overview.ConnectivityAlerts.CollectionChanged += (sender, e) => replaced.AddRange(e.NewItems.Cast<object>());
+            overview.ConnectivityAlerts[0].AlarmDetail = "seen";
+            Assert.Equal(new object[] { overview.ConnectivityAlerts[0] }, replaced);
         }
 
         [Fact]
@@ -134,9 +141,17 @@ namespace TeltaTec.Tests
             var settings = new SiteInfo1ViewModel { SiteId = 77, SiteName = "Harbour", SiteAddress = "1 Quay St", IpOct3 = 10, Gateway4 = 254, DaysToDelete = 30 };
 
             settings.SaveToSql();
+            site.Run("UPDATE SiteInfoes SET EnableLogging = 2");
+            new SiteInfo1ViewModel().SaveToSql();
             var loaded = new SiteInfo1ViewModel();
 
-            Assert.Equal((77, "Harbour", "1 Quay St", 10, 254, 30), (loaded.SiteId, loaded.SiteName, loaded.SiteAddress, loaded.IpOct3, loaded.Gateway4, loaded.DaysToDelete));
+            Assert.Equal((77, "Harbour", "1 Quay St", 10, 254, 30, "All"), (loaded.SiteId, loaded.SiteName, loaded.SiteAddress, loaded.IpOct3, loaded.Gateway4, loaded.DaysToDelete, loaded.Logging));
+
+            var replaced = 0;
+            var list = new SiteInfo1ViewModel.TrulyObservableCollection<SiteInfo1ViewModel> { loaded };
+            list.CollectionChanged += (sender, e) => replaced++;
+            loaded.ConnectedIp = "10.0.0.1";
+            Assert.Equal(1, replaced);
         }
     }
 }
