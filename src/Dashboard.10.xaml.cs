@@ -16,7 +16,6 @@ namespace TeltaTec
     {
         private async void ConHour29_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await HourListSetUp("Con", -29);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-29);
@@ -25,7 +24,6 @@ namespace TeltaTec
 
         private async void ConHour30_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await HourListSetUp("Con", -30);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-30);
@@ -34,7 +32,6 @@ namespace TeltaTec
 
         private async void ConHour31_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await HourListSetUp("Con", -31);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-31);
@@ -43,7 +40,6 @@ namespace TeltaTec
 
         private async void ConHour32_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await HourListSetUp("Con", -32);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-32);
@@ -52,7 +48,6 @@ namespace TeltaTec
 
         private async void ConHour33_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await HourListSetUp("Con", -33);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-33);
@@ -61,7 +56,6 @@ namespace TeltaTec
 
         private async void ConHour34_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await HourListSetUp("Con", -34);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-34);
@@ -70,7 +64,6 @@ namespace TeltaTec
 
         private async void ConHour35_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await HourListSetUp("Con", -35);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-35);
@@ -79,7 +72,6 @@ namespace TeltaTec
 
         private async void ConHour36_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await HourListSetUp("Con", -36);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-36);
@@ -88,7 +80,6 @@ namespace TeltaTec
 
         private async void PriHour10_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await HourListSetUp("Pri", -10);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-10);
@@ -97,7 +88,6 @@ namespace TeltaTec
 
         private async void PriHour11_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await HourListSetUp("Pri", -11);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-11);
@@ -106,7 +96,6 @@ namespace TeltaTec
 
         private async void PriHour12_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await HourListSetUp("Pri", -12);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-12);

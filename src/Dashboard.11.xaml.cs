@@ -16,7 +16,6 @@ namespace TeltaTec
     {
         public async void Lookback2(object sender, Windows.UI.Xaml.RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -1);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-1);
@@ -25,7 +24,6 @@ namespace TeltaTec
 
         public async void Lookback4(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -2);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-2);
@@ -34,7 +32,6 @@ namespace TeltaTec
 
         public async void Lookback6(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -3);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-3);
@@ -43,7 +40,6 @@ namespace TeltaTec
 
         public async void Lookback8(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -4);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-4);
@@ -52,7 +48,6 @@ namespace TeltaTec
 
         public async void Lookback10(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -5);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-5);
@@ -61,7 +56,6 @@ namespace TeltaTec
 
         public async void Lookback12(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -6);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-6);
@@ -70,7 +64,6 @@ namespace TeltaTec
 
         public async void Lookback14(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -7);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-7);
@@ -79,7 +72,6 @@ namespace TeltaTec
 
         public async void Lookback16(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -8);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-8);
@@ -89,28 +81,25 @@ namespace TeltaTec
 
         public async void Lookback24(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
-            await HourListSetUp("Pri", -9);
-            PriAlerts = new Priority();
-            await PriAlerts.LoadHour(-9);
-            Bindings.Update(); ;
-        }
-
-        public async void Lookback48(object sender, RoutedEventArgs e)
-        {
-            InitializeComponent();
             await HourListSetUp("Pri", -12);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-12);
             Bindings.Update(); ;
         }
 
+        public async void Lookback48(object sender, RoutedEventArgs e)
+        {
+            await HourListSetUp("Pri", -24);
+            PriAlerts = new Priority();
+            await PriAlerts.LoadHour(-24);
+            Bindings.Update(); ;
+        }
+
         public async void Lookback72(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
-            await HourListSetUp("Pri", -13);
+            await HourListSetUp("Pri", -36);
             PriAlerts = new Priority();
-            await PriAlerts.LoadHour(-13);
+            await PriAlerts.LoadHour(-36);
             Bindings.Update(); ;
         }
     }

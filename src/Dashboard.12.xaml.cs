@@ -33,7 +33,6 @@ namespace TeltaTec
 
         private async void h24_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await this.HourListSetUp("Pri", -25);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-25);
@@ -42,7 +41,6 @@ namespace TeltaTec
 
         private async void h25_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await this.HourListSetUp("Pri", -26);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-26);
@@ -51,7 +49,6 @@ namespace TeltaTec
 
         private async void h26_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await this.HourListSetUp("Pri", -27);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-27);
@@ -60,7 +57,6 @@ namespace TeltaTec
 
         private async void h27_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await this.HourListSetUp("Pri", -28);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-28);
@@ -69,7 +65,6 @@ namespace TeltaTec
 
         private async void h28_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await this.HourListSetUp("Pri", -29);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-29);
@@ -78,7 +73,6 @@ namespace TeltaTec
 
         private async void h29_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await this.HourListSetUp("Pri", -30);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-30);
@@ -87,7 +81,6 @@ namespace TeltaTec
 
         private async void h30_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await this.HourListSetUp("Pri", -31);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-31);
@@ -96,7 +89,6 @@ namespace TeltaTec
 
         private async void h31_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await this.HourListSetUp("Pri", -32);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-32);
@@ -105,7 +97,6 @@ namespace TeltaTec
 
         private async void h32_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await this.HourListSetUp("Pri", -33);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-33);
@@ -114,7 +105,6 @@ namespace TeltaTec
 
         private async void h33_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await this.HourListSetUp("Pri", -34);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-34);
@@ -123,7 +113,6 @@ namespace TeltaTec
 
         private async void h34_Click(object sender, RoutedEventArgs e)
         {
-            this.InitializeComponent();
             await this.HourListSetUp("Pri", -35);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-35);

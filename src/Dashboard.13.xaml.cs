@@ -56,7 +56,6 @@ namespace TeltaTec
             conTitle = "Connectivity Alarms over 72 hours - Most recent 50 Alarms displayed below:";
             ConnTitle.Text = conTitle;
 
-            InitializeComponent();
             ViewModel = new DashboardViewModel();
             PriAlerts = new Priority();
             barPlay = new BarGraph();
@@ -349,7 +348,7 @@ namespace TeltaTec
 
             // increase the range by a hour to move into different data base 
             if (cycle == 2)
-                startTime = endTime.AddHours(barGraphWidth[2]);
+                startTime = endTime.AddHours(-barGraphWidth[2]);
 
             string BarGraphRange = period + startTime + "-" + endTime;
 

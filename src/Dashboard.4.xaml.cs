@@ -43,9 +43,9 @@ namespace TeltaTec
 
         private void BindPlayBars(IReadOnlyList<Control> longBars, IReadOnlyList<Control> midBars, IReadOnlyList<Control> shortBars)
         {
-            BindPlayBar(longBars[0], null, "Con27Col", "ConName14");
-            BindPlayBar(longBars[1], "Con26", "Con26Col", "ConName13");
-            BindPlayBar(longBars[2], "Con25", "Con25Col", "ConName12");
+            BindPlayBar(longBars[0], "Con27", "Con27Col", "ConName27");
+            BindPlayBar(longBars[1], "Con26", "Con26Col", "ConName26");
+            BindPlayBar(longBars[2], "Con25", "Con25Col", "ConName25");
             BindPlayBar(longBars[3], "Con24", "Con24Col", "ConName24");
             BindPlayBar(longBars[4], "Con23", "Con23Col", null);
             BindPlayBar(longBars[5], "Con22", "Con22Col", null);

@@ -201,9 +201,13 @@ namespace TeltaTec
 
             BitmapImage bitmapImage = new BitmapImage(new Uri(Jukebox.Currently.Playing.Image.Album.Cover.Path));
 
-            plySta_photoImage.Width = bitmapImage.PixelWidth;
+            // The pixel size is known only once the image has opened.
+            bitmapImage.ImageOpened += (s, args) =>
+            {
+                plySta_photoImage.Width = bitmapImage.PixelWidth;
 
-            plySta_photoImage.Height = bitmapImage.PixelHeight;
+                plySta_photoImage.Height = bitmapImage.PixelHeight;
+            };
 
             plySta_photoImage.Source = bitmapImage;
 
@@ -268,9 +272,13 @@ namespace TeltaTec
 
             BitmapImage bitmapImage = new BitmapImage(new Uri(Jukebox.Currently.Playing.Image.Album.Cover.Path));
 
-            plySta_photoImage.Width = bitmapImage.PixelWidth;
+            // The pixel size is known only once the image has opened.
+            bitmapImage.ImageOpened += (s, args) =>
+            {
+                plySta_photoImage.Width = bitmapImage.PixelWidth;
 
-            plySta_photoImage.Height = bitmapImage.PixelHeight;
+                plySta_photoImage.Height = bitmapImage.PixelHeight;
+            };
 
             plySta_photoImage.Source = bitmapImage;
 
@@ -335,9 +343,13 @@ namespace TeltaTec
 
             BitmapImage bitmapImage = new BitmapImage(new Uri(Jukebox.Currently.Playing.Image.Album.Cover.Path));
 
-            plySta_photoImage.Width = bitmapImage.PixelWidth;
+            // The pixel size is known only once the image has opened.
+            bitmapImage.ImageOpened += (s, args) =>
+            {
+                plySta_photoImage.Width = bitmapImage.PixelWidth;
 
-            plySta_photoImage.Height = bitmapImage.PixelHeight;
+                plySta_photoImage.Height = bitmapImage.PixelHeight;
+            };
 
             plySta_photoImage.Source = bitmapImage;
 

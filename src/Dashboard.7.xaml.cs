@@ -20,7 +20,6 @@ namespace TeltaTec
         /// </summary>
         private async Task InitDashBoard()
         {
-            InitializeComponent();
             await HourListSetUp("Con", -1);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-1);
@@ -69,7 +68,6 @@ namespace TeltaTec
         ///  </summary>
         private async void ConTen_Click(object? sender, RoutedEventArgs? e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -10);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-10);
@@ -77,7 +75,6 @@ namespace TeltaTec
         }
         private async void ConEleven_Click(object? sender, RoutedEventArgs? e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -11);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-11);
@@ -85,7 +82,6 @@ namespace TeltaTec
         }
         private async void ConTwelve_Click(object? sender, RoutedEventArgs? e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -12);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-12);
@@ -93,7 +89,6 @@ namespace TeltaTec
         }
         private async void ConOne_Click(object? sender, RoutedEventArgs? e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -1);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-1);
@@ -101,7 +96,6 @@ namespace TeltaTec
         }
         private async void ConTwo_Click(object? sender, RoutedEventArgs? e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -2);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-2);
@@ -109,7 +103,6 @@ namespace TeltaTec
         }
         private async void ConThree_Click(object? sender, RoutedEventArgs? e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -3);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-3);
@@ -117,7 +110,6 @@ namespace TeltaTec
         }
         private async void ConFour_Click(object? sender, RoutedEventArgs? e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -4);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-4);
@@ -125,7 +117,6 @@ namespace TeltaTec
         }
         private async void ConFive_Click(object? sender, RoutedEventArgs? e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -5);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-5);
@@ -133,7 +124,6 @@ namespace TeltaTec
         }
         private async void ConSix_Click(object? sender, RoutedEventArgs? e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -6);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-6);
@@ -141,7 +131,6 @@ namespace TeltaTec
         }
         private async void ConSeven_Click(object? sender, RoutedEventArgs? e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -7);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-7);

@@ -14,7 +14,6 @@ namespace TeltaTec
         public async void HourSet18()
         {
 
-            InitializeComponent();
             await HourListSetUp("Con", (-18));
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-18);
@@ -23,7 +22,6 @@ namespace TeltaTec
         public async void HourSet17()
         {
 
-            InitializeComponent();
             await HourListSetUp("Con", (-17));
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-17);
@@ -32,7 +30,6 @@ namespace TeltaTec
         public async void HourSet16()
         {
 
-            InitializeComponent();
             await HourListSetUp("Con", (-16));
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-16);
@@ -41,7 +38,6 @@ namespace TeltaTec
         public async void HourSet15()
         {
 
-            InitializeComponent();
             await HourListSetUp("Con", (-15));
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-15);
@@ -50,7 +46,6 @@ namespace TeltaTec
         public async void HourSet14()
         {
 
-            InitializeComponent();
             await HourListSetUp("Con", (-14));
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-14);
@@ -59,7 +54,6 @@ namespace TeltaTec
         public async void HourSet13()
         {
 
-            InitializeComponent();
             await HourListSetUp("Con", (-13));
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-13);
@@ -68,7 +62,6 @@ namespace TeltaTec
         public async void HourSet12()
         {
 
-            InitializeComponent();
             await HourListSetUp("Con", (-12));
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-12);
@@ -77,7 +70,6 @@ namespace TeltaTec
         public async void HourSet9()
         {
 
-            InitializeComponent();
             await HourListSetUp("Con", (-9));
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-9);
@@ -86,7 +78,6 @@ namespace TeltaTec
         public async void HourSet8()
         {
 
-            InitializeComponent();
             await HourListSetUp("Con", (-8));
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-8);
@@ -97,7 +88,6 @@ namespace TeltaTec
         public async void HourSet7()
         {
 
-            InitializeComponent();
             await HourListSetUp("Con", (-7));
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-7);

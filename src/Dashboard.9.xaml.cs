@@ -15,7 +15,6 @@ namespace TeltaTec
     {
         private async void Page_Loaded19(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -19);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-19);
@@ -23,7 +22,6 @@ namespace TeltaTec
         }
         private async void Page_Loaded0(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -20);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-20);
@@ -31,7 +29,6 @@ namespace TeltaTec
         }
         private async void Page_Loaded1(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -21);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-21);
@@ -39,7 +36,6 @@ namespace TeltaTec
         }
         private async void Page_Loaded2(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -22);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-22);
@@ -47,7 +43,6 @@ namespace TeltaTec
         }
         private async void Page_Loaded3(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -23);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-23);
@@ -55,7 +50,6 @@ namespace TeltaTec
         }
         private async void Page_Loaded4(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -24);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-24);
@@ -63,7 +57,6 @@ namespace TeltaTec
         }
         private async void Page_Loaded5(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -25);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-25);
@@ -71,7 +64,6 @@ namespace TeltaTec
         }
         private async void Page_Loaded6(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -26);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-26);
@@ -79,7 +71,6 @@ namespace TeltaTec
         }
         private async void Page_Loaded7(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -27);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-27);
@@ -87,7 +78,6 @@ namespace TeltaTec
         }
         private async void Page_Loaded8(object sender, RoutedEventArgs e)
         {
-            InitializeComponent();
             await HourListSetUp("Con", -28);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-28);
