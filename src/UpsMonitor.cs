@@ -507,7 +507,7 @@ namespace TeltaTec
             {
                 NotifyCollectionChangedEventArgs args = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, sender, sender, this.IndexOf((DashboardViewModel)sender));
                 this.OnCollectionChanged(args);
-                this.ItemPropertyChanged(this, new PropertyChangedEventArgs((string)sender));
+                this.OnPropertyChanged(new PropertyChangedEventArgs(e.PropertyName));
             }
             
         }
@@ -630,13 +630,16 @@ namespace TeltaTec
                     alarmConditionCount +=  um.alarmCount;
                     settemp += um.alarmCount;
                 }
-                if ((um.OutputSource != 3 | um.OutputSource != 7) && um.BatteryStatus != 2)
+                if ((um.OutputSource != 3 && um.OutputSource != 7) && um.BatteryStatus != 2)
                     countOfRange += 1;
 
                 if (Int32.Parse(um.ChargeRemaining.ToString().Remove(um.ChargeRemaining.Length - 1, 1)) < 90)
                     countOfRange += 1;
                 if ((Int32.Parse(um.OutputVoltage) > 126 | Int32.Parse(um.OutputVoltage) < 114))
+                {
                     outOfRangeCount += 1;
+                    countOfRange += 1;
+                }
                 if (um.OutputLoad > 60 | um.OutputLoad < 10)
                     countOfRange += 1;
             }
@@ -704,7 +707,7 @@ namespace TeltaTec
         }
         private void ItemPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            ItemPropertyChanged(this, new PropertyChangedEventArgs((string)sender));
+            NotifyPropertyChanged(e.PropertyName);
         }
     }
 }

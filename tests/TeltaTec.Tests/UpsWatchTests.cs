@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using Xunit;
@@ -41,6 +42,7 @@ namespace TeltaTec.Tests
             site.Run("INSERT INTO Devices (Mac, Location) VALUES ('ups-a', 'Server room')");
             AddUps("ups-a", DateTime.Now, source: 3, alarms: 0, battery: 2, charge: 100, voltage: 120, load: 30);
             AddUps("ups-b", DateTime.Now.AddMinutes(-10), source: 5, alarms: 2, battery: 4, charge: 40, voltage: 140, load: 90);
+            AddUps("ups-c", DateTime.Now, source: 7, alarms: 0, battery: 1, charge: 100, voltage: 120, load: 30);   // on line power
 
             var watch = new UpsMonitor();
             var good = watch.UpsSet.Single(u => u.Mac == "ups-a");
@@ -50,7 +52,12 @@ namespace TeltaTec.Tests
             Assert.Equal(new[] { "#43A4A8" }, new[] { good.SourceColour, good.StatusColour, good.RemainingColour, good.VoltageColour, good.LoadColour, good.OnLineCol }.Distinct());
             Assert.Equal(("", "Battery", "Off Line"), (bad.Location, bad.SourceText, bad.OnLine));
             Assert.Equal(new[] { "#942911" }, new[] { bad.SourceColour, bad.StatusColour, bad.RemainingColour, bad.VoltageColour, bad.LoadColour, bad.OnLineCol }.Distinct());
-            Assert.Equal(("1", "2", "2", 3, 1), (watch.OutOfRangeCount, watch.AlarmConditionCount, watch.UpsMonitored, watch.AlarmOutOfRange, watch.OnBatteryPower));
+            Assert.Equal(("1", "2", "3", 4, 1), (watch.OutOfRangeCount, watch.AlarmConditionCount, watch.UpsMonitored, watch.AlarmOutOfRange, watch.OnBatteryPower));
+
+            var replaced = new List<object>();
+            watch.UpsSet.CollectionChanged += (sender, e) => replaced.AddRange(e.NewItems.Cast<object>());
+            good.AlarmOutOfRange = 0;
+            Assert.Equal(new object[] { good }, replaced);
 
             var refreshed = new UpsMonitor();
             Assert.Equal(("1", "2"), (refreshed.OutOfRangeCount, refreshed.AlarmConditionCount));
