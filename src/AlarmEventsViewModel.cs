@@ -499,7 +499,7 @@ namespace TeltaTec
                 noDate.AddDays(-1);
                 var _date = DateTime.Now;
                 _date = _date.AddDays(-1);
-                date = _date.ToString();
+                date = _date.ToString("s");
             }
             else if (dateRange == 2)
             {
@@ -507,7 +507,7 @@ namespace TeltaTec
                 noDate.AddDays(-7);
                 var _date = DateTime.Now;
                 _date = _date.AddDays(-7);
-                date = _date.ToString();
+                date = _date.ToString("s");
             }
             else if (dateRange == 3)
             {
@@ -515,7 +515,7 @@ namespace TeltaTec
                 noDate.AddDays(-30);
                 var _date = DateTime.Now;
                 _date = _date.AddDays(-30);
-                date = _date.ToString();
+                date = _date.ToString("s");
             }
             else if (dateRange == 4)
             {
@@ -523,7 +523,7 @@ namespace TeltaTec
                 noDate.AddDays(-90);
                 var _date = DateTime.Now;
                 _date = _date.AddDays(-90);
-                date = _date.ToString();
+                date = _date.ToString("s");
             }
             else
             {
@@ -531,7 +531,7 @@ namespace TeltaTec
                 noDate.AddDays(-180);
                 var _date = DateTime.Now;
                 _date = _date.AddDays(-180);
-                date = _date.ToString();
+                date = _date.ToString("s");
             }
             if (type == 0) { t = "AlarmType>0 OR AlarmType IS NULL"; }
             if (type == 1) { t = "AlarmType>=10 AND AlarmType<=19"; }
@@ -627,6 +627,7 @@ namespace TeltaTec
             }
             catch (Exception)
             {
+                emptySqlReturn = true;
             }
 
             _getAlarmEvents = AlarmEvents;
@@ -695,6 +696,7 @@ namespace TeltaTec
             }
             catch (Exception)
             {
+                emptySqlReturn = true;
             }
 
             // Cheating because we're not used a valid reader,
@@ -746,7 +748,7 @@ namespace TeltaTec
                                 cmd.Parameters.AddWithValue("@EventId", alarm.EventId);
                                 cmd.Parameters.AddWithValue("@AlarmStatus", status);
                                 cmd.Parameters.AddWithValue("@AlarmAck", alarmAck);
-                                cmd.Parameters.AddWithValue("@AlarmCleared", DateTime.Now);
+                                cmd.Parameters.AddWithValue("@AlarmCleared", status == 2 ? (object)DateTime.Now : DBNull.Value);
                                 cmd.ExecuteNonQuery();
                             }
                         }

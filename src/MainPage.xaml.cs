@@ -83,7 +83,6 @@ namespace TeltaTec
                 sortByType = 0;
             AlarmEventsViewModel newreturn = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString(device, aack,
                 cleared, daterange, sortByType, newsort));
-            AlarmsList.DataContext = newreturn;
             if (newreturn.EmptySqlReturn || newreturn.GetAlarmEvents.Count == 0)
             {
                 if (!SqlErrorPopup.IsOpen)
@@ -311,7 +310,7 @@ namespace TeltaTec
             Frame.Navigate(typeof(AlarmEvents));
         }
         /// <summary>
-        /// Sequence for error button. also clears the filters
+        /// Sequence for error button: lists again the search before the one that found nothing
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -320,9 +319,8 @@ namespace TeltaTec
             var hx2 = new AlarmEventsViewModel.TrulyObservableCollection<AlarmEventsViewModel>();
             var newob = new AlarmEventsViewModel();
             var resetObj = new AlarmEventsViewModel(newob.OldSearch);
-            AlarmsList.DataContext = newob;
-            if(hx2.Count()>=1)
-            CountofEvents.Text = newob.GetAlarmEvents.Count().ToString();
+            AlarmsList.DataContext = resetObj;
+            CountofEvents.Text = resetObj.GetAlarmEvents.Count().ToString();
             if (SqlErrorPopup.IsOpen)
                 SqlErrorPopup.IsOpen = false;
         }
@@ -344,10 +342,7 @@ namespace TeltaTec
             var new2obj = new AlarmEventsViewModel();
             var resetObj = new AlarmEventsViewModel(new2obj.NewSearch);
             AlarmsList.DataContext = resetObj;
-            if (resetObj.GetAlarmEvents.Count() >= 1)
-            {
-                CountofEvents.Text = resetObj.GetAlarmEvents.Count().ToString();
-            }
+            CountofEvents.Text = resetObj.GetAlarmEvents.Count().ToString();
 
         }
 
@@ -368,10 +363,7 @@ namespace TeltaTec
             var new2obj = new AlarmEventsViewModel();
             var resetObj = new AlarmEventsViewModel(new2obj.NewSearch);
             AlarmsList.DataContext = resetObj;
-            if (resetObj.GetAlarmEvents.Count() >= 1)
-            {
-                CountofEvents.Text = resetObj.GetAlarmEvents.Count().ToString();
-            }
+            CountofEvents.Text = resetObj.GetAlarmEvents.Count().ToString();
         }
 
         private void Logout_Click(object sender, RoutedEventArgs e)

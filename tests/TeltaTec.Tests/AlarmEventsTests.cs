@@ -34,6 +34,18 @@ namespace TeltaTec.Tests
             var start = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString("%", false, false, 1, 0, 0));
 
             Assert.Equal(new[] { newer, older }, start.GetAlarmEvents.Select(a => a.EventId));
+            Assert.False(start.EmptySqlReturn);
+
+            string connection = SiteAccess.Connection;
+            SiteAccess.Connection = site.ConnectionFor(SiteDatabase.User, "wrong");
+            try
+            {
+                Assert.True(new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString("%", false, false, 1, 0, 0)).EmptySqlReturn);
+            }
+            finally
+            {
+                SiteAccess.Connection = connection;
+            }
         }
 
         [Fact]
