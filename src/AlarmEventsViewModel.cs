@@ -466,7 +466,7 @@ namespace TeltaTec
         /// 
         /// SQL String building function.
         /// 
-        /// Designed to be called by EventsList.xaml.cs
+        /// Designed to be called by AlarmEvents.xaml.cs
         /// for loading list or updating a filtered list.
         /// All parameters are passed from prior to this, in
         /// the non-visible -- or at least un-named -- tier.

@@ -22,16 +22,16 @@ namespace TeltaTec
             await PriAlerts.LoadHour(-1 * hour);
             Bindings.Update();
         }
-        private async void h_Click(object sender, RoutedEventArgs e)
+        private async void PriHourByTag_Click(object sender, RoutedEventArgs e)
         {
-            int howLongDayAgo = int.Parse(((Button)sender).Tag.ToString()) + 1;
-            await this.HourListSetUp("Pri", (-1) * howLongDayAgo);
+            int hoursAgo = int.Parse(((Button)sender).Tag.ToString()) + 1;
+            await this.HourListSetUp("Pri", (-1) * hoursAgo);
             PriAlerts = new Priority();
-            await PriAlerts.LoadHour((-1) * howLongDayAgo);
+            await PriAlerts.LoadHour((-1) * hoursAgo);
             Bindings.Update();
         }
 
-        private async void h24_Click(object sender, RoutedEventArgs e)
+        private async void PriHour25_Click(object sender, RoutedEventArgs e)
         {
             await this.HourListSetUp("Pri", -25);
             PriAlerts = new Priority();
@@ -39,7 +39,7 @@ namespace TeltaTec
             Bindings.Update();
         }
 
-        private async void h25_Click(object sender, RoutedEventArgs e)
+        private async void PriHour26_Click(object sender, RoutedEventArgs e)
         {
             await this.HourListSetUp("Pri", -26);
             PriAlerts = new Priority();
@@ -47,7 +47,7 @@ namespace TeltaTec
             Bindings.Update();
         }
 
-        private async void h26_Click(object sender, RoutedEventArgs e)
+        private async void PriHour27_Click(object sender, RoutedEventArgs e)
         {
             await this.HourListSetUp("Pri", -27);
             PriAlerts = new Priority();
@@ -55,7 +55,7 @@ namespace TeltaTec
             Bindings.Update();
         }
 
-        private async void h27_Click(object sender, RoutedEventArgs e)
+        private async void PriHour28_Click(object sender, RoutedEventArgs e)
         {
             await this.HourListSetUp("Pri", -28);
             PriAlerts = new Priority();
@@ -63,7 +63,7 @@ namespace TeltaTec
             Bindings.Update();
         }
 
-        private async void h28_Click(object sender, RoutedEventArgs e)
+        private async void PriHour29_Click(object sender, RoutedEventArgs e)
         {
             await this.HourListSetUp("Pri", -29);
             PriAlerts = new Priority();
@@ -71,7 +71,7 @@ namespace TeltaTec
             Bindings.Update();
         }
 
-        private async void h29_Click(object sender, RoutedEventArgs e)
+        private async void PriHour30_Click(object sender, RoutedEventArgs e)
         {
             await this.HourListSetUp("Pri", -30);
             PriAlerts = new Priority();
@@ -79,7 +79,7 @@ namespace TeltaTec
             Bindings.Update();
         }
 
-        private async void h30_Click(object sender, RoutedEventArgs e)
+        private async void PriHour31_Click(object sender, RoutedEventArgs e)
         {
             await this.HourListSetUp("Pri", -31);
             PriAlerts = new Priority();
@@ -87,7 +87,7 @@ namespace TeltaTec
             Bindings.Update();
         }
 
-        private async void h31_Click(object sender, RoutedEventArgs e)
+        private async void PriHour32_Click(object sender, RoutedEventArgs e)
         {
             await this.HourListSetUp("Pri", -32);
             PriAlerts = new Priority();
@@ -95,7 +95,7 @@ namespace TeltaTec
             Bindings.Update();
         }
 
-        private async void h32_Click(object sender, RoutedEventArgs e)
+        private async void PriHour33_Click(object sender, RoutedEventArgs e)
         {
             await this.HourListSetUp("Pri", -33);
             PriAlerts = new Priority();
@@ -103,7 +103,7 @@ namespace TeltaTec
             Bindings.Update();
         }
 
-        private async void h33_Click(object sender, RoutedEventArgs e)
+        private async void PriHour34_Click(object sender, RoutedEventArgs e)
         {
             await this.HourListSetUp("Pri", -34);
             PriAlerts = new Priority();
@@ -111,7 +111,7 @@ namespace TeltaTec
             Bindings.Update();
         }
 
-        private async void h34_Click(object sender, RoutedEventArgs e)
+        private async void PriHour35_Click(object sender, RoutedEventArgs e)
         {
             await this.HourListSetUp("Pri", -35);
             PriAlerts = new Priority();

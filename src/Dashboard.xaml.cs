@@ -13,7 +13,6 @@ using Windows.UI.Xaml.Navigation;
 namespace TeltaTec
 {
     /// <summary>
-    /// An empty page that can be used on its own or navigated to within a Frame.
     /// Description: This C# class takes care of page events and updates the UI.
     /// Date: May/2021.
     /// Revision: 3.0.
@@ -87,7 +86,7 @@ namespace TeltaTec
 
 
         /// <summary>
-        /// Goes back to MainPage.xaml.
+        /// Goes back to the previous page.
         /// </summary>
         private void BackIcon_Click(object sender, RoutedEventArgs e)
         {
@@ -117,7 +116,7 @@ namespace TeltaTec
         }
 
         /// <summary>
-        /// Logsout user and navigates back to the page0.
+        /// Logs out the user and navigates back to Entry.
         /// </summary>
         private void Logout_Click(object sender, RoutedEventArgs e)
         {
@@ -338,7 +337,7 @@ namespace TeltaTec
         }
 
 
-        #region PrioritAlarms.
+        #region PriorityAlarms.
 
         /// <summary>
         /// listRefresh method for before Midnight.
