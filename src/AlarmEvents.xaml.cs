@@ -68,20 +68,20 @@ namespace TeltaTec
         private void SortBy_DropDownClosed(object sender, object e)
         {
             AlarmEventsViewModel CurrViewState = (AlarmEventsViewModel)DataContext;
-            string device = Convert.ToString(DevSelect.Text);
+            string device = DevSelect.Text;
             int index = DevSelect.SelectedIndex;
             if (index != -1)
             {
                 device = PullDevice(index);
             }
-            bool aack = FilterAck.IsChecked.Value;
+            bool ack = FilterAck.IsChecked.Value;
             bool cleared = FilterCleared.IsChecked.Value;
             int daterange = CurrViewState.FilterDateRange;
             int sortByType = SortByType.SelectedIndex;
             int newsort = SortBy.SelectedIndex;
             if (newsort == 1)
                 sortByType = 0;
-            AlarmEventsViewModel newreturn = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString(device, aack,
+            AlarmEventsViewModel newreturn = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString(device, ack,
                 cleared, daterange, sortByType, newsort));
             if (newreturn.EmptySqlReturn || newreturn.GetAlarmEvents.Count == 0)
             {
@@ -110,8 +110,7 @@ namespace TeltaTec
         {
             DateTime time = DateTime.Now;
             int status = 2;
-            var new2typ = new AlarmEventsViewModel.TrulyObservableCollection<AlarmEventsViewModel>();
-            var new2obj = new AlarmEventsViewModel(status, time);
+            new AlarmEventsViewModel(status, time);
             Frame.Navigate(typeof(AlarmEvents));
         }
         /// <summary>On ack click, sets all currently listed alarms to acknowledged</summary>
@@ -119,8 +118,7 @@ namespace TeltaTec
         {
             DateTime time = DateTime.Now;
             int status = 1;
-            var new2typ = new AlarmEventsViewModel.TrulyObservableCollection<AlarmEventsViewModel>();
-            var new2obj = new AlarmEventsViewModel(status, time);
+            new AlarmEventsViewModel(status, time);
             Frame.Navigate(typeof(AlarmEvents));
         }
         /// <summary>sets the new device</summary>
@@ -130,12 +128,12 @@ namespace TeltaTec
         {
             AlarmEventsViewModel CurrViewState = (AlarmEventsViewModel)DataContext;
             string device = PullDevice(sender);
-            bool aack = FilterAck.IsChecked.Value;
+            bool ack = FilterAck.IsChecked.Value;
             bool cleared = FilterCleared.IsChecked.Value;
             int daterange = CurrViewState.FilterDateRange;
             int sortByType = SortByType.SelectedIndex;
             int sortBy = SortBy.SelectedIndex;
-            AlarmEventsViewModel newreturn = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString(device, aack,
+            AlarmEventsViewModel newreturn = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString(device, ack,
                 cleared, daterange, sortByType, sortBy));
             if (newreturn.GetAlarmEvents == null || newreturn.GetAlarmEvents.Count == 0)
             {
@@ -164,18 +162,18 @@ namespace TeltaTec
         private void SortByType_DropDownClosed(object sender, object e)
         {
             AlarmEventsViewModel CurrViewState = (AlarmEventsViewModel)DataContext;
-            string device = Convert.ToString(DevSelect.Text);
+            string device = DevSelect.Text;
             int index = DevSelect.SelectedIndex;
             if (index != -1)
             {
                 device = PullDevice(index);
             }
-            bool aack = FilterAck.IsChecked.Value;
+            bool ack = FilterAck.IsChecked.Value;
             bool cleared = FilterCleared.IsChecked.Value;
             int daterange = CurrViewState.FilterDateRange;
             int sortByType = SortByType.SelectedIndex;
             int newsort = SortBy.SelectedIndex;
-            AlarmEventsViewModel newreturn = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString(device, aack,
+            AlarmEventsViewModel newreturn = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString(device, ack,
                 cleared, daterange, sortByType, newsort));
             if (newreturn.EmptySqlReturn || newreturn.GetAlarmEvents.Count == 0)
             {
@@ -204,18 +202,15 @@ namespace TeltaTec
         /// <returns></returns>
         public string PullDevice(int macIndex)
         {
-            string selected = AlarmEventsViewModel.PullMac(macIndex + 1);
-            return selected;
+            return AlarmEventsViewModel.PullMac(macIndex + 1);
         }
         /// <summary>reads the comboBox for selected device and calls the PullDevice for mac from DB</summary>
         /// <param name="selection"></param>
         /// <returns></returns>
         public string PullDevice(object selection)
         {
-            int sdhx = (selection as ComboBox).SelectedIndex;
-            DeviceSelected = sdhx + 1;
-            string selected = AlarmEventsViewModel.PullMac(DeviceSelected);
-            return selected;
+            DeviceSelected = (selection as ComboBox).SelectedIndex + 1;
+            return AlarmEventsViewModel.PullMac(DeviceSelected);
         }
         /// <summary>
         /// All filter check boxes use this to create the new SQL string
@@ -223,18 +218,18 @@ namespace TeltaTec
         private void FilterAck_Click(object sender, RoutedEventArgs e)
         {
             AlarmEventsViewModel CurrViewState = (AlarmEventsViewModel)DataContext;
-            string device = Convert.ToString(DevSelect.Text);
+            string device = DevSelect.Text;
             int index = DevSelect.SelectedIndex;
             if(index != -1)
             {
                 device = PullDevice(index);
             }
-            bool aack = FilterAck.IsChecked.Value;
+            bool ack = FilterAck.IsChecked.Value;
             bool cleared = FilterCleared.IsChecked.Value;
             int daterange = CurrViewState.FilterDateRange;
             int sortType = SortByType.SelectedIndex;
             int sortby = SortBy.SelectedIndex;
-            AlarmEventsViewModel newreturn = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString(device, aack,
+            AlarmEventsViewModel newreturn = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString(device, ack,
                 cleared, daterange, sortType, sortby));
             if (newreturn.EmptySqlReturn || newreturn.GetAlarmEvents.Count==0)
             {
@@ -264,18 +259,18 @@ namespace TeltaTec
         private void FilterCleared_Click(object sender, RoutedEventArgs e)
         {
             AlarmEventsViewModel CurrViewState = (AlarmEventsViewModel)DataContext;
-            string device =Convert.ToString(DevSelect.Text);
+            string device = DevSelect.Text;
             int index = DevSelect.SelectedIndex;
             if (index != -1)
             {
                 device = PullDevice(index);
             }
-            bool aack = FilterAck.IsChecked.Value;
+            bool ack = FilterAck.IsChecked.Value;
             bool cleared = FilterCleared.IsChecked.Value;
             int daterange = CurrViewState.FilterDateRange;
             int sortByType = SortByType.SelectedIndex;
             int sortBy = SortBy.SelectedIndex;
-            AlarmEventsViewModel newreturn = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString(device, aack,
+            AlarmEventsViewModel newreturn = new AlarmEventsViewModel(AlarmEventsViewModel.GetSqlString(device, ack,
                 cleared, daterange, sortByType, sortBy));
             if (newreturn.EmptySqlReturn || newreturn.GetAlarmEvents.Count == 0)
             {
@@ -316,9 +311,8 @@ namespace TeltaTec
         /// <param name="e"></param>
         private void ClearError_Click(object sender, RoutedEventArgs e)
         {
-            var hx2 = new AlarmEventsViewModel.TrulyObservableCollection<AlarmEventsViewModel>();
-            var newob = new AlarmEventsViewModel();
-            var resetObj = new AlarmEventsViewModel(newob.OldSearch);
+            var searches = new AlarmEventsViewModel();
+            var resetObj = new AlarmEventsViewModel(searches.OldSearch);
             AlarmsList.DataContext = resetObj;
             CountofEvents.Text = resetObj.GetAlarmEvents.Count().ToString();
             if (SqlErrorPopup.IsOpen)
@@ -327,20 +321,17 @@ namespace TeltaTec
 
         private void aSwitchAck_Click(object sender, RoutedEventArgs e)
         {
-            int newsqlAck = 0;
+            int newStatus = 0;
             AlarmsList.SelectedItem = (sender as ToggleButton).DataContext;
             var selectedItem = this.AlarmsList.SelectedItem;
-            AlarmEventsViewModel obj = new AlarmEventsViewModel();
-            var x = selectedItem as AlarmEventsViewModel;
-            var omg = x.EventId;
-            if (x.AlarmStatus == 1)
-                newsqlAck = 0;
+            var alarm = selectedItem as AlarmEventsViewModel;
+            if (alarm.AlarmStatus == 1)
+                newStatus = 0;
             else
-                newsqlAck = 1;
-            AlarmEventsViewModel.SaveStatusChange(omg, newsqlAck);
-            var new2typ = new AlarmEventsViewModel.TrulyObservableCollection<AlarmEventsViewModel>();
-            var new2obj = new AlarmEventsViewModel();
-            var resetObj = new AlarmEventsViewModel(new2obj.NewSearch);
+                newStatus = 1;
+            AlarmEventsViewModel.SaveStatusChange(alarm.EventId, newStatus);
+            var searches = new AlarmEventsViewModel();
+            var resetObj = new AlarmEventsViewModel(searches.NewSearch);
             AlarmsList.DataContext = resetObj;
             CountofEvents.Text = resetObj.GetAlarmEvents.Count().ToString();
 
@@ -348,20 +339,17 @@ namespace TeltaTec
 
         private void aSwitchCleared_Click(object sender, RoutedEventArgs e)
         {
-            int newsqlAck = 0;
+            int newStatus = 0;
             AlarmsList.SelectedItem = (sender as ToggleButton).DataContext;
             var selectedItem = this.AlarmsList.SelectedItem;
-            AlarmEventsViewModel obj = new AlarmEventsViewModel();
-            var x = selectedItem as AlarmEventsViewModel;
-            var omg = x.EventId;
-            if (x.AlarmStatus == 2)
-                newsqlAck = 1;
+            var alarm = selectedItem as AlarmEventsViewModel;
+            if (alarm.AlarmStatus == 2)
+                newStatus = 1;
             else
-                newsqlAck = 2;
-            AlarmEventsViewModel.SaveStatusChange(omg, newsqlAck);
-            var new2typ = new AlarmEventsViewModel.TrulyObservableCollection<AlarmEventsViewModel>();
-            var new2obj = new AlarmEventsViewModel();
-            var resetObj = new AlarmEventsViewModel(new2obj.NewSearch);
+                newStatus = 2;
+            AlarmEventsViewModel.SaveStatusChange(alarm.EventId, newStatus);
+            var searches = new AlarmEventsViewModel();
+            var resetObj = new AlarmEventsViewModel(searches.NewSearch);
             AlarmsList.DataContext = resetObj;
             CountofEvents.Text = resetObj.GetAlarmEvents.Count().ToString();
         }

@@ -396,7 +396,7 @@ namespace TeltaTec
                 fixedMac.Add(hexMy);
             }
 
-            return (fixedMac[0] + ":" + fixedMac[1] + ":" + fixedMac[2] + ":" + fixedMac[3] + ":" + fixedMac[4] + ":" + fixedMac[5]).ToString();
+            return fixedMac[0] + ":" + fixedMac[1] + ":" + fixedMac[2] + ":" + fixedMac[3] + ":" + fixedMac[4] + ":" + fixedMac[5];
 
         }
 
@@ -442,7 +442,6 @@ namespace TeltaTec
 
         public AlarmEventsViewModel()
         {
-            var _UnSaved = new List<AlarmEventsViewModel>();
             _saveChanges = new TrulyObservableCollection<AlarmEventsViewModel>();
             _getAlarmEvents = new TrulyObservableCollection<AlarmEventsViewModel>();
             LoadDevices();
@@ -452,7 +451,6 @@ namespace TeltaTec
 
         public AlarmEventsViewModel(int _sort, DateTime _ackAlarm)
         {
-            var _dummyNew = new TrulyObservableCollection<AlarmEventsViewModel>();
             UpdateAlarmEvents(_sort, _ackAlarm);
         }
 
@@ -480,8 +478,6 @@ namespace TeltaTec
 
         public static string GetSqlString(string mac, bool ack, bool cleared, int dateRange, int type, int sort)
         {
-            DateTime noDate = new DateTime();
-            noDate.ToLocalTime();
             string date = "2020/01/01 12:00:00.000";
             string st = " IS NULL OR AlarmStatus>0 ";
             string t = "%";
@@ -492,46 +488,26 @@ namespace TeltaTec
             if (ack & !cleared) st = "=1";
             if (cleared) st = "=2";
             if (!ack & !cleared) st = "=0 OR AlarmStatus IS NULL";
-            if (dateRange == 0) noDate = DateTime.MinValue;
+            if (dateRange == 0) { } // all dates: the date above stays
             else if (dateRange == 1)
             {
-                noDate = DateTime.Now;
-                noDate.AddDays(-1);
-                var _date = DateTime.Now;
-                _date = _date.AddDays(-1);
-                date = _date.ToString("s");
+                date = DateTime.Now.AddDays(-1).ToString("s");
             }
             else if (dateRange == 2)
             {
-                noDate = DateTime.Now;
-                noDate.AddDays(-7);
-                var _date = DateTime.Now;
-                _date = _date.AddDays(-7);
-                date = _date.ToString("s");
+                date = DateTime.Now.AddDays(-7).ToString("s");
             }
             else if (dateRange == 3)
             {
-                noDate = DateTime.Now;
-                noDate.AddDays(-30);
-                var _date = DateTime.Now;
-                _date = _date.AddDays(-30);
-                date = _date.ToString("s");
+                date = DateTime.Now.AddDays(-30).ToString("s");
             }
             else if (dateRange == 4)
             {
-                noDate = DateTime.Now;
-                noDate.AddDays(-90);
-                var _date = DateTime.Now;
-                _date = _date.AddDays(-90);
-                date = _date.ToString("s");
+                date = DateTime.Now.AddDays(-90).ToString("s");
             }
             else
             {
-                noDate = DateTime.Now;
-                noDate.AddDays(-180);
-                var _date = DateTime.Now;
-                _date = _date.AddDays(-180);
-                date = _date.ToString("s");
+                date = DateTime.Now.AddDays(-180).ToString("s");
             }
             if (type == 0) { t = "AlarmType>0 OR AlarmType IS NULL"; }
             if (type == 1) { t = "AlarmType>=10 AND AlarmType<=19"; }
@@ -555,7 +531,6 @@ namespace TeltaTec
 
         public AlarmEventsViewModel(int _eventId, string _packetId, string _mac, int _alarmType, int _alarmSeverity, int _alarmStatus, string _alarmContent, DateTime _alarm, DateTime _alarmAck)
         {
-            var _dummy = new TrulyObservableCollection<AlarmEventsViewModel>();
             eventId = _eventId;
             packetId = _packetId;
             mac = _mac;
@@ -571,7 +546,6 @@ namespace TeltaTec
 
         public AlarmEventsViewModel(int _eventId, string _packetId, int _alarmType, int _alarmStatus, string _alarmContent, DateTime _alarm, DateTime _alarmAck)
         {
-            var _dummy = new TrulyObservableCollection<AlarmEventsViewModel>();
             eventId = _eventId;
             packetId = _packetId;
             alarmType = _alarmType;
@@ -591,7 +565,6 @@ namespace TeltaTec
 
             TrulyObservableCollection<AlarmEventsViewModel> AlarmEvents = new TrulyObservableCollection<AlarmEventsViewModel>();
 
-            string sqlSearch = sqlString;
             try
             {
                 using (var connection = new System.Data.SqlClient.SqlConnection(SiteAccess.Connection))
@@ -601,7 +574,7 @@ namespace TeltaTec
                     {
                         using (var cmd = connection.CreateCommand())
                         {
-                            cmd.CommandText = sqlSearch;
+                            cmd.CommandText = sqlString;
                             using (var reader = cmd.ExecuteReader())
                                 while (reader.Read())
                                 {
@@ -662,7 +635,6 @@ namespace TeltaTec
             TrulyObservableCollection<AlarmEventsViewModel> AlarmEvents = new TrulyObservableCollection<AlarmEventsViewModel>();
 
 
-            string _sqlStr = sqlSearch;
             try
             {
                 using (var connection = new System.Data.SqlClient.SqlConnection(SiteAccess.Connection))
@@ -672,7 +644,7 @@ namespace TeltaTec
                     {
                         using (var cmd = connection.CreateCommand())
                         {
-                            cmd.CommandText = _sqlStr;
+                            cmd.CommandText = sqlSearch;
                             using (var reader = cmd.ExecuteReader())
                                 while (reader.Read())
                                 {
@@ -727,9 +699,7 @@ namespace TeltaTec
 
         public void UpdateAlarmEvents(int status, DateTime alarmAck)
         {
-            TrulyObservableCollection<AlarmEventsViewModel> AlarmEvents = new TrulyObservableCollection<AlarmEventsViewModel>();
-
-            AlarmEvents = GetSelectedEvents(NewSearch);
+            TrulyObservableCollection<AlarmEventsViewModel> AlarmEvents = GetSelectedEvents(NewSearch);
 
             try
             {
@@ -795,7 +765,7 @@ namespace TeltaTec
         public void LoadDevices()
         {
             allDevices = new List<string>();
-            string _newip = "";
+            string _location = "";
             try
             {
                 using (var connection = new System.Data.SqlClient.SqlConnection(SiteAccess.Connection))
@@ -810,8 +780,8 @@ namespace TeltaTec
                                 while (reader.Read())
                                 {
                                     string _ip = reader.GetString(0);
-                                    _newip = reader.GetString(1);
-                                    string _dev = (_ip + " - " + _newip);
+                                    _location = reader.GetString(1);
+                                    string _dev = (_ip + " - " + _location);
 
                                     allDevices.Add(_dev);
                                 }
