@@ -76,11 +76,11 @@ namespace TeltaTec
             else
             {
                 //Takes the chosen input from the given item and the username and password to verify login
-                var site = (sites.SelectedItem) as SiteAccess;
-                var ipAdd = site.IpAddress.ToString();
-                var port = (site.PortNumber).ToString();
+                var site = sites.SelectedItem as SiteAccess;
+                var ipAdd = site.IpAddress;
+                var port = site.PortNumber;
                 var suppliedUserName = userName.Text;
-                var suppliedPassword = (pass.Password).ToString();
+                var suppliedPassword = pass.Password;
                 // Both strings share the address, port and credentials and differ only in the
                 // catalog. They are assigned to the static fields before CheckConnection is
                 // awaited. They stay set after this page navigates away.
@@ -94,14 +94,14 @@ namespace TeltaTec
                 {
                     // The result is compared as exact, case-sensitive text. Null, an empty string
                     // or any other role lands in the final else branch.
-                    string GetUserType = EntryViewModel.GetUser(suppliedUserName, suppliedPassword);
-                    if (GetUserType == "ADMIN") //if the user is an admin sends them to dashboard and indicates what ip was used for login
+                    string userType = EntryViewModel.GetUser(suppliedUserName, suppliedPassword);
+                    if (userType == "ADMIN") //if the user is an admin sends them to dashboard and indicates what ip was used for login
                     {
                         // Only this admin branch records the address that was used.
                         CurrentIp = ipAdd;
                         Frame.Navigate(typeof(Dashboard));
                     }
-                    else if (GetUserType == "USER") //if they are a user, sends to dashboard
+                    else if (userType == "USER") //if they are a user, sends to dashboard
                     {
                         Frame.Navigate(typeof(Dashboard));
                     }
@@ -149,9 +149,9 @@ namespace TeltaTec
                 // The site is passed on by its name, address and port as text. The reload
                 // afterwards is what makes the list show the removal.
                 var site = item as SiteAccess;
-                var name = (site.SiteName).ToString();
-                var ip = (site.IpAddress).ToString();
-                var port = (site.PortNumber).ToString();
+                var name = site.SiteName;
+                var ip = site.IpAddress;
+                var port = site.PortNumber;
                 SiteAccess.DeleteSite(name, ip, port);
                 Frame.Navigate(typeof(Entry));
             }
@@ -171,9 +171,9 @@ namespace TeltaTec
                 // The actual reordering of neighbours happens inside MoveSite.
                 var move = "up";
                 var order = site.Order;
-                var name = (site.SiteName).ToString();
-                var ip = (site.IpAddress).ToString();
-                var port = (site.PortNumber).ToString();
+                var name = site.SiteName;
+                var ip = site.IpAddress;
+                var port = site.PortNumber;
                 SiteAccess.MoveSite(move, order, name, ip, port);
                 Frame.Navigate(typeof(Entry));
             }
@@ -193,9 +193,9 @@ namespace TeltaTec
                 // order shown.
                 var move = "down";
                 var order = site.Order;
-                var name = (site.SiteName).ToString();
-                var ip = (site.IpAddress).ToString();
-                var port = (site.PortNumber).ToString();
+                var name = site.SiteName;
+                var ip = site.IpAddress;
+                var port = site.PortNumber;
                 SiteAccess.MoveSite(move, order, name, ip, port);
                 Frame.Navigate(typeof(Entry));
             }
@@ -230,14 +230,14 @@ namespace TeltaTec
                 bool validLogin = await service.CheckConnection();
                 if (validLogin) //if the user name and password supplied match, it passes true
                 {
-                    string GetUserType = EntryViewModel.GetUser(suppliedUserName, suppliedPassword);
+                    string userType = EntryViewModel.GetUser(suppliedUserName, suppliedPassword);
                     // Both roles go to Dashboard, and unlike Enter_Click this path never sets
                     // CurrentIp.
-                    if (GetUserType == "ADMIN") //if the user is an admin sends them to dashboard
+                    if (userType == "ADMIN") //if the user is an admin sends them to dashboard
                     {
                         Frame.Navigate(typeof(Dashboard));
                     }
-                    else if (GetUserType == "USER") //if they are a user, sends to dashboard
+                    else if (userType == "USER") //if they are a user, sends to dashboard
                     {
                         Frame.Navigate(typeof(Dashboard));
                     }
@@ -340,7 +340,7 @@ namespace TeltaTec
             {
                 //Takes inputted username and password from main page
                 var suppliedUserName = userName.Text;
-                var suppliedPassword = (pass.Password).ToString();
+                var suppliedPassword = pass.Password;
                 //Updates connection strings using new ip and port with suppoiled username/password
                 SiteAccess.Connection = BuildConnection(siteIp, sitePort, "DataSetDb", suppliedUserName, suppliedPassword);
                 SiteAccess.Connection2 = BuildConnection(siteIp, sitePort, "OuiDataSet", suppliedUserName, suppliedPassword);
@@ -350,12 +350,12 @@ namespace TeltaTec
                 {
                     // Roles are handled as in Enter_Click, except that CurrentIp is never written
                     // on this path.
-                    string GetUserType = EntryViewModel.GetUser(suppliedUserName, suppliedPassword);
-                    if (GetUserType == "ADMIN") //if the user is an admin sends them to dashboard
+                    string userType = EntryViewModel.GetUser(suppliedUserName, suppliedPassword);
+                    if (userType == "ADMIN") //if the user is an admin sends them to dashboard
                     {
                         Frame.Navigate(typeof(Dashboard));
                     }
-                    else if (GetUserType == "USER") //if they are a user, sends to dashboard
+                    else if (userType == "USER") //if they are a user, sends to dashboard
                     {
                         Frame.Navigate(typeof(Dashboard));
                     }

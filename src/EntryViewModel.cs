@@ -66,8 +66,8 @@ namespace TeltaTec
                     }
                 }
                 sqlConn.Close();
-                int queryCount = CheckUser(checkAccess.salt, checkAccess.pWord, reqPWord);
-                if (queryCount == 1)
+                int check = CheckUser(checkAccess.salt, checkAccess.pWord, reqPWord);
+                if (check == 1)
                 {
                     if (checkAccess.level == 1)
                     {
@@ -90,11 +90,11 @@ namespace TeltaTec
             }
             return check;
         }
-        private static string sha256(string randomString)
+        private static string sha256(string text)
         {
             var crypt = new SHA256Managed();
             StringBuilder hash = new StringBuilder();
-            foreach (byte theByte in crypt.ComputeHash(Encoding.UTF8.GetBytes(randomString)))
+            foreach (byte theByte in crypt.ComputeHash(Encoding.UTF8.GetBytes(text)))
             {
                 hash.Append(theByte.ToString("x2"));
             }

@@ -101,8 +101,7 @@ namespace TeltaTec
                 }
                 catch(SqlException e)
                 {
-                    String oops = e.ToString();
-                    await new MessageDialog("There was a Network related error connecting to the site - Please check the IP Address and Firewall of the GALRITO - SQL Error: " + oops).ShowAsync();
+                    await new MessageDialog("There was a Network related error connecting to the site - Please check the IP Address and Firewall of the GALRITO - SQL Error: " + e).ShowAsync();
                 }
                 
                 if (conn.State == System.Data.ConnectionState.Closed)
