@@ -40,12 +40,9 @@ namespace TeltaTec
 
             DashboardViewModel.AutoUpdate = true;
             updateOn.Text = "ON";
-            var brush = new SolidColorBrush(Colors.DarkSlateBlue);
-            updateOn.Foreground = brush;
+            updateOn.Foreground = new SolidColorBrush(Colors.DarkSlateBlue);
 
-            string priTitle = "Priority Alarms over 72 hours - Most recent 50 Alarms displayed below:";
-            PriTitle.Text = priTitle;
-            string conTitle;
+            PriTitle.Text = "Priority Alarms over 72 hours - Most recent 50 Alarms displayed below:";
 
             priCount = await counts.LoadPriCount(-72);
             priAlarmCnt.Text = priCount.ToString();
@@ -53,8 +50,7 @@ namespace TeltaTec
             conCount = await counts.LoadConCount(-72);
             priConnCnt.Text = conCount.ToString();
 
-            conTitle = "Connectivity Alarms over 72 hours - Most recent 50 Alarms displayed below:";
-            ConnTitle.Text = conTitle;
+            ConnTitle.Text = "Connectivity Alarms over 72 hours - Most recent 50 Alarms displayed below:";
 
             ViewModel = new DashboardViewModel();
             PriAlerts = new Priority();
@@ -83,8 +79,7 @@ namespace TeltaTec
                 dispatcherTimer.Start();
                 DashboardViewModel.AutoUpdate = true;
                 updateOn.Text = "ON";
-                var brush = new SolidColorBrush(Colors.DarkSlateBlue);
-                updateOn.Foreground = brush;
+                updateOn.Foreground = new SolidColorBrush(Colors.DarkSlateBlue);
             }
         }
 
@@ -101,7 +96,7 @@ namespace TeltaTec
             string alarm = "pri";
             int span = 340;     // width of the bar graph in pixels
 
-            double temp = (scaled * bgWidth) / span;
+            double barWidth = (scaled * bgWidth) / span;
 
             // Initialize position scaling factors
             double xColor = bgSpan[timePeriod, 0];
@@ -110,14 +105,14 @@ namespace TeltaTec
             // if connectivity bars, then position them above the priority bars
             if (name.Substring(0, 3).ToLower() != alarm)
                 xColor += bgWidth / 2;
-            xValue += Convert.ToInt32(temp + .5) / 2 + 1;
+            xValue += Convert.ToInt32(barWidth + .5) / 2 + 1;
 
             // Set x position of bars
             Canvas.SetLeft(BarGraph, xColor);
             Canvas.SetLeft(BarValues, xValue);
 
             // set width of bars
-            BarGraph.Width = Convert.ToInt32(temp + .5);
+            BarGraph.Width = Convert.ToInt32(barWidth + .5);
 
             // Set color of bars
             BarGraph.Fill = new SolidColorBrush(ColorHelper.FromArgb(255, 255, 0, 0));
@@ -237,8 +232,8 @@ namespace TeltaTec
         /// Setup the dispatchTimer to refresh the screen every 10 seconds
         /// </summary>
 
-        float temp = (float)(255.0 / 21.0 * 1.66666);     // This corresponds to 100 seconds
-        float temp1 = (float)(255.0 / 21.0 * 1.66666);    // This corresponds to 100 seconds
+        float fadeLevel = (float)(255.0 / 21.0 * 1.66666);     // This corresponds to 100 seconds
+        float fadeStep = (float)(255.0 / 21.0 * 1.66666);    // This corresponds to 100 seconds
 
         /// <summary>
         /// Array defining width of bars in pixels. Maximum bar width = 340 pixels
@@ -264,9 +259,9 @@ namespace TeltaTec
             {
                 // bliink red color in red values on priority bar graph when priority values exceed 0
 
-                if ((temp >= 5.0) && (PriCnt != 0))
+                if ((fadeLevel >= 5.0) && (PriCnt != 0))
                 {
-                    temp = (float)(253.0 - (temp1 * 1.9));   //fade out red bar graph
+                    fadeLevel = (float)(253.0 - (fadeStep * 1.9));   //fade out red bar graph
                     if (PriName.Visibility == Visibility.Collapsed)
                     {
                         PriName.Visibility = Visibility.Visible;
@@ -279,12 +274,12 @@ namespace TeltaTec
                     }
                     PriName.Color = Color.FromArgb(255, 255, 255, 255);
                     ConName.Color = Color.FromArgb(255, 255, 255, 255);
-                    temp1 += 1;
+                    fadeStep += 1;
                 }
                 else
                 {
-                    temp = (float)(255.0 / 21.0 * 1.66666);
-                    temp1 = (float)(255.0 / 21.0 * 1.66666);
+                    fadeLevel = (float)(255.0 / 21.0 * 1.66666);
+                    fadeStep = (float)(255.0 / 21.0 * 1.66666);
                     PriName.Color = Color.FromArgb(255, 255, 0, 0);
                     ConName.Color = Color.FromArgb(255, 0, 0, 255);
                     PriName.Visibility = Visibility.Visible;
@@ -350,9 +345,7 @@ namespace TeltaTec
             if (cycle == 2)
                 startTime = endTime.AddHours(-barGraphWidth[2]);
 
-            string BarGraphRange = period + startTime + "-" + endTime;
-
-            DashboardViewModel.BarChartTime = BarGraphRange;
+            DashboardViewModel.BarChartTime = period + startTime + "-" + endTime;
 
             await this.HourListSetUp("Pri", barGraphIndex);
         }

@@ -14,7 +14,7 @@ namespace TeltaTec
         public async void HourSet18()
         {
 
-            await HourListSetUp("Con", (-18));
+            await HourListSetUp("Con", -18);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-18);
             Bindings.Update();
@@ -22,7 +22,7 @@ namespace TeltaTec
         public async void HourSet17()
         {
 
-            await HourListSetUp("Con", (-17));
+            await HourListSetUp("Con", -17);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-17);
             Bindings.Update();
@@ -30,7 +30,7 @@ namespace TeltaTec
         public async void HourSet16()
         {
 
-            await HourListSetUp("Con", (-16));
+            await HourListSetUp("Con", -16);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-16);
             Bindings.Update();
@@ -38,7 +38,7 @@ namespace TeltaTec
         public async void HourSet15()
         {
 
-            await HourListSetUp("Con", (-15));
+            await HourListSetUp("Con", -15);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-15);
             Bindings.Update();
@@ -46,7 +46,7 @@ namespace TeltaTec
         public async void HourSet14()
         {
 
-            await HourListSetUp("Con", (-14));
+            await HourListSetUp("Con", -14);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-14);
             Bindings.Update();
@@ -54,7 +54,7 @@ namespace TeltaTec
         public async void HourSet13()
         {
 
-            await HourListSetUp("Con", (-13));
+            await HourListSetUp("Con", -13);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-13);
             Bindings.Update();
@@ -62,7 +62,7 @@ namespace TeltaTec
         public async void HourSet12()
         {
 
-            await HourListSetUp("Con", (-12));
+            await HourListSetUp("Con", -12);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-12);
             Bindings.Update();
@@ -70,7 +70,7 @@ namespace TeltaTec
         public async void HourSet9()
         {
 
-            await HourListSetUp("Con", (-9));
+            await HourListSetUp("Con", -9);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-9);
             Bindings.Update();
@@ -78,7 +78,7 @@ namespace TeltaTec
         public async void HourSet8()
         {
 
-            await HourListSetUp("Con", (-8));
+            await HourListSetUp("Con", -8);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-8);
             Bindings.Update();
@@ -88,7 +88,7 @@ namespace TeltaTec
         public async void HourSet7()
         {
 
-            await HourListSetUp("Con", (-7));
+            await HourListSetUp("Con", -7);
             ViewModel = new DashboardViewModel();
             await ViewModel.LoadHourC(-7);
             Bindings.Update();

@@ -38,15 +38,14 @@ namespace TeltaTec
             var dispTitle = " ";
             int pCnt = 0;
             updateOn.Text = "OFF";
-            var red = new SolidColorBrush(Colors.DarkRed);
-            updateOn.Foreground = red;
+            updateOn.Foreground = new SolidColorBrush(Colors.DarkRed);
             if (type == "Pri")
             {
                 dispTitle = "Priority Alarms for the hour: ";
                 pCnt = await vm.LoadPriCount(offSet);
                 priAlarmCnt.Text = pCnt.ToString();
                 PriTitle.Text = dispTitle;
-                PriHour.Text = (DateTime.Now.AddHours(offSet)).ToString("f") + " - ";
+                PriHour.Text = DateTime.Now.AddHours(offSet).ToString("f") + " - ";
             }
             else
             {
@@ -54,7 +53,7 @@ namespace TeltaTec
                 pCnt = await vm.LoadConCount(offSet);
                 priConnCnt.Text = pCnt.ToString();
                 ConnTitle.Text = dispTitle;
-                ConHour.Text = (DateTime.Now.AddHours(offSet)).ToString("f") + " - ";
+                ConHour.Text = DateTime.Now.AddHours(offSet).ToString("f") + " - ";
             }
             dispatcherTimer.Stop();
         }
@@ -236,7 +235,7 @@ namespace TeltaTec
                 FontSize = 18
 
             };
-            ContentDialogResult result = await dialog.ShowAsync();
+            await dialog.ShowAsync();
         }
 
         #endregion

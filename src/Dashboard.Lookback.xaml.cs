@@ -14,12 +14,12 @@ namespace TeltaTec
 {
     public sealed partial class Dashboard : Page
     {
-        public async void Lookback2(object sender, Windows.UI.Xaml.RoutedEventArgs e)
+        public async void Lookback2(object sender, RoutedEventArgs e)
         {
             await HourListSetUp("Pri", -1);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-1);
-            Bindings.Update(); ;
+            Bindings.Update();
         }
 
         public async void Lookback4(object sender, RoutedEventArgs e)
@@ -27,7 +27,7 @@ namespace TeltaTec
             await HourListSetUp("Pri", -2);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-2);
-            Bindings.Update(); ;
+            Bindings.Update();
         }
 
         public async void Lookback6(object sender, RoutedEventArgs e)
@@ -35,7 +35,7 @@ namespace TeltaTec
             await HourListSetUp("Pri", -3);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-3);
-            Bindings.Update(); ;
+            Bindings.Update();
         }
 
         public async void Lookback8(object sender, RoutedEventArgs e)
@@ -43,7 +43,7 @@ namespace TeltaTec
             await HourListSetUp("Pri", -4);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-4);
-            Bindings.Update(); ;
+            Bindings.Update();
         }
 
         public async void Lookback10(object sender, RoutedEventArgs e)
@@ -51,7 +51,7 @@ namespace TeltaTec
             await HourListSetUp("Pri", -5);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-5);
-            Bindings.Update(); ;
+            Bindings.Update();
         }
 
         public async void Lookback12(object sender, RoutedEventArgs e)
@@ -59,7 +59,7 @@ namespace TeltaTec
             await HourListSetUp("Pri", -6);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-6);
-            Bindings.Update(); ;
+            Bindings.Update();
         }
 
         public async void Lookback14(object sender, RoutedEventArgs e)
@@ -67,7 +67,7 @@ namespace TeltaTec
             await HourListSetUp("Pri", -7);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-7);
-            Bindings.Update(); ;
+            Bindings.Update();
         }
 
         public async void Lookback16(object sender, RoutedEventArgs e)
@@ -75,7 +75,7 @@ namespace TeltaTec
             await HourListSetUp("Pri", -8);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-8);
-            Bindings.Update(); ;
+            Bindings.Update();
         }
 
 
@@ -84,7 +84,7 @@ namespace TeltaTec
             await HourListSetUp("Pri", -12);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-12);
-            Bindings.Update(); ;
+            Bindings.Update();
         }
 
         public async void Lookback48(object sender, RoutedEventArgs e)
@@ -92,7 +92,7 @@ namespace TeltaTec
             await HourListSetUp("Pri", -24);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-24);
-            Bindings.Update(); ;
+            Bindings.Update();
         }
 
         public async void Lookback72(object sender, RoutedEventArgs e)
@@ -100,7 +100,7 @@ namespace TeltaTec
             await HourListSetUp("Pri", -36);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-36);
-            Bindings.Update(); ;
+            Bindings.Update();
         }
     }
 

@@ -224,17 +224,17 @@ namespace TeltaTec
         /// </summary>
         public void UpdateChecks()
         {
-            var DT = new DashboardViewModel();
+            var latest = new DashboardViewModel();
             UpsStatus = new UpsMonitor();
-            if(DT.LastAlarm < DT.LastPDate | DT.LastAlarm < DT.LastCDate)
+            if(latest.LastAlarm < latest.LastPDate | latest.LastAlarm < latest.LastCDate)
             {
                 barGraphCycle++;
                 
-                if(DT.OldPDate < DT.LastPDate)
+                if(latest.OldPDate < latest.LastPDate)
                 {
-                    DT.PriAlarm = true;
+                    latest.PriAlarm = true;
 
-                    if (DT.ToggleAudio)
+                    if (latest.ToggleAudio)
                     {
                         DashboardViewModel.PlayChime();
                     }
@@ -243,11 +243,11 @@ namespace TeltaTec
 
                     RefreshAction();
 
-                    DT.OldPDate = DT.LastPDate;
+                    latest.OldPDate = latest.LastPDate;
                 }
-                if (DT.OldCDate < DT.LastCDate)
+                if (latest.OldCDate < latest.LastCDate)
                 {
-                    if (DT.ToggleAudio)
+                    if (latest.ToggleAudio)
                     {
                         DashboardViewModel.PlayChime();
                     }
@@ -256,7 +256,7 @@ namespace TeltaTec
 
                     RefreshAction();
 
-                    DT.OldCDate = DT.LastCDate;
+                    latest.OldCDate = latest.LastCDate;
                 }
             }
         }
@@ -280,7 +280,6 @@ namespace TeltaTec
         private void dispatcherTimer_Tick(object sender, object e)
         {
             DateTimeOffset time = DateTimeOffset.Now;
-            TimeSpan span = time - lastTime;
             lastTime = time;
             timesTicked++;
 
@@ -300,7 +299,7 @@ namespace TeltaTec
         /// </summary>
         public async Task HourTableSetUp(string type, int offSet)
         {
-            int intialState = 2998, msgCount, hourCounter = 11;
+            int initialState = 2998, msgCount, hourCounter = 11;
             DateTimeOffset time = DateTimeSetup();
             int level = int.Parse(time.ToString("MM")) / 4;
             if (level == 0) level = 1;
@@ -319,20 +318,20 @@ namespace TeltaTec
 
                 if (level > 1 && msgCount > 0)
                 {
-                    List<int> temp = tableAdapterCon.GetMaxMsgID(11);
+                    List<int> msgIds = tableAdapterCon.GetMaxMsgID(11);
 
-                    intialState += temp[msgCount - 1];
+                    initialState += msgIds[msgCount - 1];
                 }
             }
 
-            using (var tableAdapter3 = new PriorityAlarmAdapter())
+            using (var tableAdapterPri = new PriorityAlarmAdapter())
             {
-                Info.Content = "Contactor table for " + time.AddHours(-offSet).ToString("MMMM") + " " + time.AddHours(-offSet).ToString("dd") + ", " + type + ":"; ;
-                List.ItemsSource = tableAdapter3.CheckPastAlerts(intialState, 11, hourCounter, offSet, 0, type);
-                intialState = intialState + 4;
-                List2.ItemsSource = tableAdapter3.CheckPastAlerts(intialState, 11, hourCounter, offSet, 1, type);
-                intialState = intialState + 4;
-                List3.ItemsSource = tableAdapter3.CheckPastAlerts(intialState, 11, hourCounter, offSet, 2, type);
+                Info.Content = "Contactor table for " + time.AddHours(-offSet).ToString("MMMM") + " " + time.AddHours(-offSet).ToString("dd") + ", " + type + ":";
+                List.ItemsSource = tableAdapterPri.CheckPastAlerts(initialState, 11, hourCounter, offSet, 0, type);
+                initialState = initialState + 4;
+                List2.ItemsSource = tableAdapterPri.CheckPastAlerts(initialState, 11, hourCounter, offSet, 1, type);
+                initialState = initialState + 4;
+                List3.ItemsSource = tableAdapterPri.CheckPastAlerts(initialState, 11, hourCounter, offSet, 2, type);
             }
         }
 

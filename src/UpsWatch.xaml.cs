@@ -35,7 +35,6 @@ namespace TeltaTec
         private void dispatcherTimer_Tick(object sender, object e)
         {
             DateTimeOffset time = DateTimeOffset.Now;
-            TimeSpan span = time - lastTime;
             lastTime= time;
             timesTicked++;
             if (timesTicked > timesToTick)
