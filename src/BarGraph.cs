@@ -413,7 +413,7 @@ namespace TeltaTec
                 colR = "#D14074";
             }
 
-            return colR.ToString();
+            return colR;
         }
 
         public void LoadList()

@@ -945,7 +945,7 @@ namespace TeltaTec
                     {
                         using (SqlCommand myCommand = myConnection.CreateCommand())
                         {
-                            myCommand.CommandText = (sqlQuery);
+                            myCommand.CommandText = sqlQuery;
                             myCommand.Parameters.AddWithValue("@timeEnd", timeEnd);
                             myCommand.Parameters.AddWithValue("@timeStart", timeStart);
 
@@ -953,7 +953,7 @@ namespace TeltaTec
                             {
                                 while (myData.Read())
                                 {
-                                    alarmsCount = (int)myData.GetInt32(0);
+                                    alarmsCount = myData.GetInt32(0);
                                 }
                             }
                         }
@@ -1007,7 +1007,7 @@ namespace TeltaTec
                     {
                         using (SqlCommand myCommand = myConnection.CreateCommand())
                         {
-                            myCommand.CommandText = (sqlQuery);
+                            myCommand.CommandText = sqlQuery;
                             myCommand.Parameters.AddWithValue("@timeEnd", timeEnd);
                             myCommand.Parameters.AddWithValue("@timeStart", timeStart);
 
@@ -1015,10 +1015,10 @@ namespace TeltaTec
                             {
                                 while (myData.Read())
                                 {
-                                    eventId = (int)myData.GetInt32(0);
-                                    alarmType = (int)myData.GetInt32(1);
-                                    status = (int)myData.GetInt32(2);
-                                    alarmDt = (DateTime)myData.GetDateTime(3);
+                                    eventId = myData.GetInt32(0);
+                                    alarmType = myData.GetInt32(1);
+                                    status = myData.GetInt32(2);
+                                    alarmDt = myData.GetDateTime(3);
                                     alarmDetail = myData.GetString(4);
                                     DashboardViewModel p = new DashboardViewModel(eventId, alarmType, status, alarmDt, alarmDetail);
                                     Counts.Add(p);
@@ -1063,7 +1063,7 @@ namespace TeltaTec
                     {
                         using (SqlCommand myCommand = myConnection.CreateCommand())
                         {
-                            myCommand.CommandText = (sqlQuery);
+                            myCommand.CommandText = sqlQuery;
                             myCommand.Parameters.AddWithValue("@timeEnd", timeEnd);
                             myCommand.Parameters.AddWithValue("@timeStart", timeStart);
 
@@ -1071,7 +1071,7 @@ namespace TeltaTec
                             {
                                 while (myData.Read())
                                 {
-                                    countAlarms = (int)myData.GetInt32(0);
+                                    countAlarms = myData.GetInt32(0);
                                 }
                             }
                         }
@@ -1103,16 +1103,16 @@ namespace TeltaTec
                     {
                         using (SqlCommand myCommand = myConnection.CreateCommand())
                         {
-                            myCommand.CommandText = (sqlQuery);
+                            myCommand.CommandText = sqlQuery;
                             myCommand.Parameters.AddWithValue("@since", threeDays);
                             using (SqlDataReader myData = myCommand.ExecuteReader())
                             {
                                 while (myData.Read())
                                 {
-                                    eventId = (int)myData.GetInt32(0);
-                                    alarmType = (int)myData.GetInt32(1);
-                                    status = (int)myData.GetInt32(2);
-                                    alarmDt = (DateTime)myData.GetDateTime(3);
+                                    eventId = myData.GetInt32(0);
+                                    alarmType = myData.GetInt32(1);
+                                    status = myData.GetInt32(2);
+                                    alarmDt = myData.GetDateTime(3);
                                     alarmDetail = myData.GetString(4);
                                     DashboardViewModel p = new DashboardViewModel(eventId, alarmType, status, alarmDt, alarmDetail);
                                     alarms.Add(p);
@@ -1148,7 +1148,7 @@ namespace TeltaTec
                     if (myConnection.State == System.Data.ConnectionState.Open) {
                         using (SqlCommand myCommand = myConnection.CreateCommand())
                         {
-                            myCommand.CommandText = (sqlQuery);
+                            myCommand.CommandText = sqlQuery;
                             if (since.HasValue)
                             {
                                 myCommand.Parameters.AddWithValue("@since", since.Value);
@@ -1162,7 +1162,7 @@ namespace TeltaTec
                             {
                                 while (myData.Read())
                                 {
-                                    alarmsCount = (int)myData.GetInt32(0);
+                                    alarmsCount = myData.GetInt32(0);
                                 }
                             }
                         }
@@ -1189,7 +1189,7 @@ namespace TeltaTec
                     {
                         using (SqlCommand myCommand = myConnection.CreateCommand())
                         {
-                            myCommand.CommandText = (sqlQuery);
+                            myCommand.CommandText = sqlQuery;
 
                             using (SqlDataReader myData = myCommand.ExecuteReader())
                             {

@@ -468,8 +468,8 @@ namespace TeltaTec
             get { return upsSet; }
             set { upsSet = value; }
         }
-        public sealed class TrulyObservableCollection<DashboardViewModel> : ObservableCollection<DashboardViewModel>
-                                               where DashboardViewModel : INotifyPropertyChanged
+        public sealed class TrulyObservableCollection<UpsMonitor> : ObservableCollection<UpsMonitor>
+                                               where UpsMonitor : INotifyPropertyChanged
         {
             private readonly bool _inpcHookup;
             private bool NotifyPropertyChangedHookup 
@@ -483,10 +483,10 @@ namespace TeltaTec
                 : base()
             {
                 CollectionChanged += new NotifyCollectionChangedEventHandler(FullObservableCollectionChanged);
-                _inpcHookup = typeof(INotifyPropertyChanged).GetTypeInfo().IsAssignableFrom(typeof(DashboardViewModel));
+                _inpcHookup = typeof(INotifyPropertyChanged).GetTypeInfo().IsAssignableFrom(typeof(UpsMonitor));
             }
 
-            public TrulyObservableCollection(IEnumerable<DashboardViewModel> items) : this()
+            public TrulyObservableCollection(IEnumerable<UpsMonitor> items) : this()
             {
                 foreach (var item in items)
                     this.Add(item);
@@ -495,17 +495,17 @@ namespace TeltaTec
             private void FullObservableCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
             {
                 if (NotifyPropertyChangedHookup && e.NewItems != null && e.NewItems.Count > 0)
-                    foreach (DashboardViewModel user in e.NewItems)
-                        user.PropertyChanged += ItemPropertyChanged;
+                    foreach (UpsMonitor unit in e.NewItems)
+                        unit.PropertyChanged += ItemPropertyChanged;
 
                 if (NotifyPropertyChangedHookup && e.OldItems != null && e.OldItems.Count > 0)
-                    foreach (DashboardViewModel user in e.OldItems)
-                        user.PropertyChanged -= ItemPropertyChanged;
+                    foreach (UpsMonitor unit in e.OldItems)
+                        unit.PropertyChanged -= ItemPropertyChanged;
             }
 
             private void ItemPropertyChanged(object sender, PropertyChangedEventArgs e)
             {
-                NotifyCollectionChangedEventArgs args = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, sender, sender, this.IndexOf((DashboardViewModel)sender));
+                NotifyCollectionChangedEventArgs args = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, sender, sender, this.IndexOf((UpsMonitor)sender));
                 this.OnCollectionChanged(args);
                 this.OnPropertyChanged(new PropertyChangedEventArgs(e.PropertyName));
             }
@@ -619,7 +619,7 @@ namespace TeltaTec
         /// </summary>
         public static int GetOutOfRangeValues(ObservableCollection<UpsMonitor> CurrentSet)
         {
-            int settemp = 0;
+            int setAlarmCount = 0;
             int countOfRange = 0;
             outOfRangeCount = 0;
 
@@ -628,12 +628,12 @@ namespace TeltaTec
                 if (um.alarmCount > 0 )
                 {
                     alarmConditionCount +=  um.alarmCount;
-                    settemp += um.alarmCount;
+                    setAlarmCount += um.alarmCount;
                 }
                 if ((um.OutputSource != 3 && um.OutputSource != 7) && um.BatteryStatus != 2)
                     countOfRange += 1;
 
-                if (Int32.Parse(um.ChargeRemaining.ToString().Remove(um.ChargeRemaining.Length - 1, 1)) < 90)
+                if (Int32.Parse(um.ChargeRemaining.Remove(um.ChargeRemaining.Length - 1, 1)) < 90)
                     countOfRange += 1;
                 if ((Int32.Parse(um.OutputVoltage) > 126 | Int32.Parse(um.OutputVoltage) < 114))
                 {
@@ -644,7 +644,7 @@ namespace TeltaTec
                     countOfRange += 1;
             }
 
-            if (settemp == 0)
+            if (setAlarmCount == 0)
                 alarmConditionCount = 0;
             
             if ((alarmConditionCount == 0) && (countOfRange == 0))
@@ -663,7 +663,7 @@ namespace TeltaTec
         public static async Task<string> LookUpLocation(string mac)
         {
             string lookup = "";
-            string location = "SELECT ISNull(Location,'-') From dbo.Devices WHERE Mac=@mac";
+            string locationQuery = "SELECT ISNull(Location,'-') From dbo.Devices WHERE Mac=@mac";
             try
             {
                 using (SqlConnection conn = new SqlConnection(SiteAccess.Connection))
@@ -673,7 +673,7 @@ namespace TeltaTec
                     {
                         using (SqlCommand cmd = conn.CreateCommand())
                         {
-                            cmd.CommandText = location;
+                            cmd.CommandText = locationQuery;
                             cmd.Parameters.AddWithValue("@mac", mac ?? "");
                             using (var reader = cmd.ExecuteReader())
                             {
@@ -698,12 +698,12 @@ namespace TeltaTec
         private void TrulyObservableCollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
             if (NotifyPropertyChangedHookup && e.NewItems != null && e.NewItems.Count > 0)
-                foreach (UpsMonitor user in e.NewItems)
-                    user.PropertyChanged += ItemPropertyChanged;
+                foreach (UpsMonitor unit in e.NewItems)
+                    unit.PropertyChanged += ItemPropertyChanged;
 
             if (NotifyPropertyChangedHookup && e.OldItems != null && e.OldItems.Count > 0)
-                foreach (UpsMonitor user in e.OldItems)
-                    user.PropertyChanged -= ItemPropertyChanged;
+                foreach (UpsMonitor unit in e.OldItems)
+                    unit.PropertyChanged -= ItemPropertyChanged;
         }
         private void ItemPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
