@@ -47,19 +47,18 @@ namespace TeltaTec {
 
         private void toReference_Click(object sender, RoutedEventArgs e) {
             notReference.SelectedItem = ((Button)sender).DataContext;
-            var nRSelect = notReference.SelectedItem;
-            if (nRSelect != null) {
-                BaselineViewModel.WriteReference(DateTime.Parse((nRSelect as BaselineViewModel).BaseDate.ToString()), 1);
+            var selected = notReference.SelectedItem as BaselineViewModel;
+            if (selected != null) {
+                BaselineViewModel.WriteReference(selected.BaseDate, 1);
                 this.Frame.Navigate(typeof(Baseline));
             }
         }
 
         private void toNotReference_Click(object sender, RoutedEventArgs e) {
             baseReference.SelectedItem = ((Button)sender).DataContext;
-            var nRSelect = baseReference.SelectedItem;
-            if (nRSelect != null) {
-                var dt = DateTime.Parse((nRSelect as BaselineViewModel).BaseDate.ToString());
-                BaselineViewModel.JustWrite(dt, 0);
+            var selected = baseReference.SelectedItem as BaselineViewModel;
+            if (selected != null) {
+                BaselineViewModel.JustWrite(selected.BaseDate, 0);
                 this.Frame.Navigate(typeof(Baseline));
             }
         }

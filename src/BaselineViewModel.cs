@@ -332,7 +332,7 @@ namespace TeltaTec
 
 			if (RefCount >= 1)
 			{
-				BaselineViewModel ds = new BaselineViewModel(baseDate);
+				new BaselineViewModel(baseDate);
 			}
 			else
 			{
@@ -388,12 +388,12 @@ namespace TeltaTec
 								{
 									while (reader.Read())
 									{
-										var test = reader.GetInt32(0);
-										if (test == 1)
+										var existingReference = reader.GetInt32(0);
+										if (existingReference == 1)
 										{
 											JustWrite(baseAdd, 2);
 										}
-										if (test == 2)
+										if (existingReference == 2)
 										{
 											JustWrite(baseAdd, 1);
 										}
