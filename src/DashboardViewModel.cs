@@ -276,35 +276,35 @@ namespace TeltaTec
             }
         }
 
-        private TrulyObservableCollection<DashboardViewModel> getDevCounts;
+        private TrulyObservableCollection<DashboardViewModel> devCounts;
         public TrulyObservableCollection<DashboardViewModel> GetDevCounts
         {
-            get { return getDevCounts; }
+            get { return devCounts; }
             set
             {
-                if (getDevCounts != value)
+                if (devCounts != value)
                 {
-                    getDevCounts = value;
+                    devCounts = value;
                     NotifyPropertyChanged();
                 }
             }
         }
 
 
-        private TrulyObservableCollection<DashboardViewModel> getPriorityAlerts;
+        private TrulyObservableCollection<DashboardViewModel> priorityAlerts;
         public TrulyObservableCollection<DashboardViewModel> PriorityAlerts {
-            get {  return getPriorityAlerts; }
+            get {  return priorityAlerts; }
             set {
-                getPriorityAlerts = value;
+                priorityAlerts = value;
                 NotifyPropertyChanged();
             }
         }
 
-        private TrulyObservableCollection<DashboardViewModel> getConnectivityAlerts;
+        private TrulyObservableCollection<DashboardViewModel> connectivityAlerts;
         public TrulyObservableCollection<DashboardViewModel> ConnectivityAlerts { 
-            get {  return getConnectivityAlerts; }
+            get {  return connectivityAlerts; }
             set {
-                getConnectivityAlerts = value;
+                connectivityAlerts = value;
                 NotifyPropertyChanged();
             }
          }
@@ -992,7 +992,7 @@ namespace TeltaTec
         {
             DateTime timeStart = DateTime.Now.AddHours(offset);
             DateTime timeEnd = DateTime.Now.AddHours(offset - 1);
-            TrulyObservableCollection<DashboardViewModel> Counts = new TrulyObservableCollection<DashboardViewModel>();
+            TrulyObservableCollection<DashboardViewModel> hourAlarms = new TrulyObservableCollection<DashboardViewModel>();
             string sqlQuery = "SELECT TOP 200 EventId, AlarmType, IsNull(AlarmStatus,0), Alarm, AlarmContent From dbo.AlarmEvents Where Alarm > @timeEnd AND Alarm < @timeStart   AND IsNull(AlarmStatus,0)=0  AND AlarmType < 59 AND AlarmType > 42 AND AlarmType !=57 Order BY Alarm Desc"; //Connectivity Alarms
 
             AutoUpdate = false;
@@ -1021,7 +1021,7 @@ namespace TeltaTec
                                     alarmDt = myData.GetDateTime(3);
                                     alarmDetail = myData.GetString(4);
                                     DashboardViewModel p = new DashboardViewModel(eventId, alarmType, status, alarmDt, alarmDetail);
-                                    Counts.Add(p);
+                                    hourAlarms.Add(p);
                                 }
                             }
                         }
@@ -1034,9 +1034,9 @@ namespace TeltaTec
                 var dialog = new MessageDialog(e.Message);
                 await dialog.ShowAsync();
             }
-            CountConAlarms = Counts.Count();
-            ConnectivityAlerts = Counts;
-            return Counts;
+            CountConAlarms = hourAlarms.Count();
+            ConnectivityAlerts = hourAlarms;
+            return hourAlarms;
         }
 
         public async Task<int> LoadConCount(int offset) //Count number of alarms in last 
@@ -1089,7 +1089,7 @@ namespace TeltaTec
 
         public async Task<TrulyObservableCollection<DashboardViewModel>> LoadConnectivity()
         {
-            DateTime threeDays = DateTime.Now.AddDays(-4);
+            DateTime fourDays = DateTime.Now.AddDays(-4);
 
             TrulyObservableCollection<DashboardViewModel> alarms = new TrulyObservableCollection<DashboardViewModel>();
             string sqlQuery = "SELECT TOP 50 EventId, AlarmType, IsNull(AlarmStatus,0), Alarm, AlarmContent From dbo.AlarmEvents Where Alarm > @since AND IsNull(AlarmStatus,0)=0  AND AlarmType < 59 AND AlarmType > 42 AND AlarmType !=57 Order BY Alarm Desc"; //Latest 50 open alarms from the last four days
@@ -1104,7 +1104,7 @@ namespace TeltaTec
                         using (SqlCommand myCommand = myConnection.CreateCommand())
                         {
                             myCommand.CommandText = sqlQuery;
-                            myCommand.Parameters.AddWithValue("@since", threeDays);
+                            myCommand.Parameters.AddWithValue("@since", fourDays);
                             using (SqlDataReader myData = myCommand.ExecuteReader())
                             {
                                 while (myData.Read())

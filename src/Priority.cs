@@ -84,13 +84,13 @@ namespace TeltaTec
             }
         }
 
-        private Priority.TrulyObservableCollection<Priority> getPriorityAlerts;
+        private Priority.TrulyObservableCollection<Priority> priorityAlerts;
         public Priority.TrulyObservableCollection<Priority> PriorityAlerts
         {
-            get { return getPriorityAlerts; }
+            get { return priorityAlerts; }
             set
             {
-                getPriorityAlerts = value;
+                priorityAlerts = value;
                 NotifyPropertyChanged("PriorityAlerts");
             }
         }
@@ -155,9 +155,8 @@ namespace TeltaTec
             try
             {
                 DashboardViewModel.AutoUpdate = false;
-                DateTime currentDt = DateTime.Now;
-                DateTime dtNow = currentDt.AddHours(offset);
-                currentDt = DateTime.Now.AddHours(offset - 1);
+                DateTime endDt = DateTime.Now.AddHours(offset);
+                DateTime startDt = DateTime.Now.AddHours(offset - 1);
                 hourAlerts = new Priority.TrulyObservableCollection<Priority>();
                 string sqlStatement = "SELECT TOP 200 EventId, AlarmType, IsNull(AlarmStatus,0), Alarm, AlarmContent " +
                     "From dbo.AlarmEvents Where Alarm > @startDt AND Alarm < @endDt " +
@@ -171,8 +170,8 @@ namespace TeltaTec
                         using (SqlCommand comm = sqlConn.CreateCommand())
                         {
                             comm.CommandText = sqlStatement;
-                            comm.Parameters.AddWithValue("@startDt", currentDt);
-                            comm.Parameters.AddWithValue("@endDt", dtNow);
+                            comm.Parameters.AddWithValue("@startDt", startDt);
+                            comm.Parameters.AddWithValue("@endDt", endDt);
                             using (SqlDataReader reader = comm.ExecuteReader())
                             {
                                 while (reader.Read())
@@ -203,14 +202,13 @@ namespace TeltaTec
             int totalPriority = 0;
             try
             {
-                DateTime currentDt = DateTime.Now;
-                DateTime dtNow = currentDt.AddHours(offset);
-                currentDt = DateTime.Now.AddHours(offset - 1);
+                DateTime endDt = DateTime.Now.AddHours(offset);
+                DateTime startDt = DateTime.Now.AddHours(offset - 1);
                 totalPriority = 0;
                 if (offset == -72)
                 {
-                    dtNow = DateTime.Now;
-                    currentDt = DateTime.Now.AddHours(-72);
+                    endDt = DateTime.Now;
+                    startDt = DateTime.Now.AddHours(-72);
                 }
                 string sqlStatement = "SELECT COUNT(EventId) " +
                     "From dbo.AlarmEvents Where Alarm > @startDt AND Alarm < @endDt " +
@@ -224,8 +222,8 @@ namespace TeltaTec
                         using (SqlCommand comm = sqlConn.CreateCommand())
                         {
                             comm.CommandText = sqlStatement;
-                            comm.Parameters.AddWithValue("@startDt", currentDt);
-                            comm.Parameters.AddWithValue("@endDt", dtNow);
+                            comm.Parameters.AddWithValue("@startDt", startDt);
+                            comm.Parameters.AddWithValue("@endDt", endDt);
                             using (SqlDataReader reader = comm.ExecuteReader())
                             {
                                 while (reader.Read())
