@@ -131,9 +131,6 @@ namespace TeltaTec
 
         private void music_tab_dashboard_Button_PointerExited(object sender, PointerRoutedEventArgs e)
         {
-            Windows.UI.ViewManagement.UISettings settings = new Windows.UI.ViewManagement.UISettings();
-            Windows.UI.Color pointer_enter_color = settings.GetColorValue(Windows.UI.ViewManagement.UIColorType.Accent);
-
             if (this.music_tab_dashboard_Button.Background != null)
                 if (this.music_tab_dashboard_Button.Background.ToString() != "Windows.UI.Xaml.Media.SolidColorBrush")
                     this.music_tab_dashboard_Button.Background = new SolidColorBrush(Windows.UI.Color.FromArgb(0x7F, 0xff, 0xff, 0xff));
@@ -155,9 +152,6 @@ namespace TeltaTec
 
         private void music_tab_catalog_Button_PointerExited(object sender, PointerRoutedEventArgs e)
         {
-            Windows.UI.ViewManagement.UISettings settings = new Windows.UI.ViewManagement.UISettings();
-            Windows.UI.Color pointer_enter_color = settings.GetColorValue(Windows.UI.ViewManagement.UIColorType.Accent);
-
             if (this.music_tab_catalog_Button.Background != null)
                 if (this.music_tab_catalog_Button.Background.ToString() != "Windows.UI.Xaml.Media.SolidColorBrush")
                     this.music_tab_catalog_Button.Background = new SolidColorBrush(Windows.UI.Color.FromArgb(0x7F, 0xff, 0xff, 0xff));
@@ -175,7 +169,7 @@ namespace TeltaTec
                     case PlayingStatus.ErrorWithoutMessage:
                         break;
                     case PlayingStatus.ErrorWithMessage:
-                        var noInternetDialog = new ContentDialog
+                        var playErrorDialog = new ContentDialog
                         {
                             Title = $"Unable to play the highest ranked {Jukebox.CurrentlyPlaylist.Title} music",
 
@@ -183,7 +177,7 @@ namespace TeltaTec
 
                             PrimaryButtonText = "Close"
                         };
-                        await noInternetDialog.ShowAsync();
+                        await playErrorDialog.ShowAsync();
                         break;
                     default:
                         break;
@@ -248,7 +242,7 @@ namespace TeltaTec
                     case PlayingStatus.ErrorWithoutMessage:
                         break;
                     case PlayingStatus.ErrorWithMessage:
-                        var noInternetDialog = new ContentDialog
+                        var playErrorDialog = new ContentDialog
                         {
                             Title = $"Unable to play the highest ranked {Jukebox.CurrentlyPlaylist.Title} music",
 
@@ -256,7 +250,7 @@ namespace TeltaTec
 
                             PrimaryButtonText = "Close"
                         };
-                        await noInternetDialog.ShowAsync();
+                        await playErrorDialog.ShowAsync();
                         break;
                     default:
                         break;
@@ -319,7 +313,7 @@ namespace TeltaTec
                     case PlayingStatus.ErrorWithoutMessage:
                         break;
                     case PlayingStatus.ErrorWithMessage:
-                        var noInternetDialog = new ContentDialog
+                        var playErrorDialog = new ContentDialog
                         {
                             Title = $"Unable to play the highest ranked {Jukebox.CurrentlyPlaylist.Title} music",
 
@@ -327,7 +321,7 @@ namespace TeltaTec
 
                             PrimaryButtonText = "Close"
                         };
-                        await noInternetDialog.ShowAsync();
+                        await playErrorDialog.ShowAsync();
                         break;
                     default:
                         break;
