@@ -8,7 +8,6 @@ namespace TeltaTec
     {
         public async void LoadHour14()
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -14);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-14);
@@ -17,7 +16,6 @@ namespace TeltaTec
 
         public async void LoadHour15()
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -15);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-15);
@@ -26,7 +24,6 @@ namespace TeltaTec
 
         public async void LoadHour16()
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -16);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-16);
@@ -35,7 +32,6 @@ namespace TeltaTec
 
         public async void LoadHour17()
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -17);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-17);
@@ -44,7 +40,6 @@ namespace TeltaTec
 
         public async void LoadHour18()
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -18);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-18);
@@ -53,7 +48,6 @@ namespace TeltaTec
 
         public async void LoadHour19()
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -19);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-19);
@@ -62,7 +56,6 @@ namespace TeltaTec
 
         public async void LoadHour20()
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -20);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-20);
@@ -71,7 +64,6 @@ namespace TeltaTec
 
         public async void LoadHour21()
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -21);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-21);
@@ -80,7 +72,6 @@ namespace TeltaTec
 
         public async void LoadHour22()
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -22);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-22);
@@ -89,7 +80,6 @@ namespace TeltaTec
 
         public async void LoadHour23()
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -23);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-23);
@@ -98,7 +88,6 @@ namespace TeltaTec
 
         public async void LoadHour24()
         {
-            InitializeComponent();
             await HourListSetUp("Pri", -24);
             PriAlerts = new Priority();
             await PriAlerts.LoadHour(-24);
