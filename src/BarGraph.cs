@@ -381,8 +381,6 @@ namespace TeltaTec
         public string ConName36 => DateTime.Now.AddHours(-36).ToString();
         public string Con36Col => AssignColour(Con36, DashboardViewModel.ConDayAve);
 
-        private double ave;
-
         public bool NotifyPropertyChangedHookup = false;
 
         // List of Search Values.

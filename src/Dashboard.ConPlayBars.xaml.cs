@@ -15,14 +15,6 @@ namespace TeltaTec
 {
     public sealed partial class Dashboard : Page
     {
-
-        private System.Drawing.Rectangle g_workingArea;
-
-
-        private String crypt_key;
-
-        private bool cur_jumplist_shift;
-
         private static readonly IValueConverter barColorConverter = new BarColorConverter();
 
         private void BindPlayBar(Control bar, string heightPath, string colorPath, string toolTipPath)
