@@ -32,8 +32,6 @@ namespace TeltaTec
         {
             dispatcherTimer.Stop();
             DashboardViewModel counts = new DashboardViewModel();
-            int priCount = 0;
-            int conCount = 0;
 
             ConHour.Text = "";
             PriHour.Text = "";
@@ -44,11 +42,9 @@ namespace TeltaTec
 
             PriTitle.Text = "Priority Alarms over 72 hours - Most recent 50 Alarms displayed below:";
 
-            priCount = await counts.LoadPriCount(-72);
-            priAlarmCnt.Text = priCount.ToString();
+            priAlarmCnt.Text = (await counts.LoadPriCount(-72)).ToString();
 
-            conCount = await counts.LoadConCount(-72);
-            priConnCnt.Text = conCount.ToString();
+            priConnCnt.Text = (await counts.LoadConCount(-72)).ToString();
 
             ConnTitle.Text = "Connectivity Alarms over 72 hours - Most recent 50 Alarms displayed below:";
 

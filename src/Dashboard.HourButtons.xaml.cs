@@ -35,24 +35,18 @@ namespace TeltaTec
         private async Task LoadData(String type, int offSet)
         {
             var vm = new DashboardViewModel();
-            var dispTitle = " ";
-            int pCnt = 0;
             updateOn.Text = "OFF";
             updateOn.Foreground = new SolidColorBrush(Colors.DarkRed);
             if (type == "Pri")
             {
-                dispTitle = "Priority Alarms for the hour: ";
-                pCnt = await vm.LoadPriCount(offSet);
-                priAlarmCnt.Text = pCnt.ToString();
-                PriTitle.Text = dispTitle;
+                priAlarmCnt.Text = (await vm.LoadPriCount(offSet)).ToString();
+                PriTitle.Text = "Priority Alarms for the hour: ";
                 PriHour.Text = DateTime.Now.AddHours(offSet).ToString("f") + " - ";
             }
             else
             {
-                dispTitle = "Connectivity Alarms for the hour: ";
-                pCnt = await vm.LoadConCount(offSet);
-                priConnCnt.Text = pCnt.ToString();
-                ConnTitle.Text = dispTitle;
+                priConnCnt.Text = (await vm.LoadConCount(offSet)).ToString();
+                ConnTitle.Text = "Connectivity Alarms for the hour: ";
                 ConHour.Text = DateTime.Now.AddHours(offSet).ToString("f") + " - ";
             }
             dispatcherTimer.Stop();
